@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class ObjectMover : MonoBehaviour
+{
+	private int ldirection;
+
+	public ObjectMover()
+	{
+		ldirection = 0;
+	}
+
+	public void Update()
+	{
+		if (transform.position.x < 12 && ldirection == 0)
+		{
+			float nextX = transform.position.x + 6 * Time.deltaTime;
+			Vector3 position = transform.position;
+			float setX = (position.x = nextX);
+			Vector3 setPosition = (transform.position = position);
+		}
+		else
+		{
+			ldirection = 1;
+		}
+		if (transform.position.x > -12 && ldirection == 1)
+		{
+			float nextX2 = transform.position.x - 6 * Time.deltaTime;
+			Vector3 position2 = transform.position;
+			float setX2 = (position2.x = nextX2);
+			Vector3 setPosition2 = (transform.position = position2);
+		}
+		else
+		{
+			ldirection = 0;
+		}
+	}
+
+	public void Main()
+	{
+	}
+}

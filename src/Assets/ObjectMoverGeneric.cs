@@ -1,0 +1,52 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class ObjectMover2 : MonoBehaviour
+{
+	private int ldirection;
+
+	public int xlimitmin;
+
+	public int xlimitmax;
+
+	public int speedstep;
+
+	public ObjectMover2()
+	{
+		ldirection = 0;
+		xlimitmin = -24;
+		xlimitmax = 24;
+		speedstep = 10;
+	}
+
+	public void Update()
+	{
+		if (transform.position.z < xlimitmax && ldirection == 0)
+		{
+			float nextZ = transform.position.z + speedstep * Time.deltaTime;
+			Vector3 position = transform.position;
+			float setZ = (position.z = nextZ);
+			Vector3 setPosition = (transform.position = position);
+		}
+		else
+		{
+			ldirection = 1;
+		}
+		if (transform.position.z > xlimitmin && ldirection == 1)
+		{
+			float nextZ2 = transform.position.z - speedstep * Time.deltaTime;
+			Vector3 position2 = transform.position;
+			float setZ2 = (position2.z = nextZ2);
+			Vector3 setPosition2 = (transform.position = position2);
+		}
+		else
+		{
+			ldirection = 0;
+		}
+	}
+
+	public void Main()
+	{
+	}
+}

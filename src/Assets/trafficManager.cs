@@ -1,0 +1,261 @@
+using System;
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+[Serializable]
+[AddComponentMenu("Traffic Manager")]
+public class trafficManager : MonoBehaviour
+{
+	private float click = 0f;
+	private float oldtime;
+	private float thetime;
+	private GameObject[] acar = new GameObject[8];
+	private int[] ldirection = new int[8];
+	private float[] speedstep = new float[8];
+	private int[] xlimitmin = new int[8];
+	private int[] xlimitmax = new int[8];
+	private float basespeed = 5f;
+	public int themin = 0;
+	public int thexmax = 27;
+	public string trafficDirection = "z";
+	private Quaternion target;
+
+	public void Awake()
+	{
+		for (int i = 0; i < 4; i++)
+		{
+			acar[i] = (GameObject) Instantiate(Resources.Load("CarBlue"));
+			xlimitmin[i] = (int)(themin - Random.value * 0.5f);
+			xlimitmax[i] = (int)(thexmax + Random.value * 0.5f);
+			speedstep[i] = basespeed + i*2;
+			Vector3 pos;
+			if (trafficDirection == "z")
+			{
+				if (i < 2)
+				{
+					target = Quaternion.Euler(0, 90f, 0);
+					acar[i].transform.rotation = target;
+					ldirection[i] = 0;
+					pos = acar[i].transform.position;
+					pos.z = transform.position.z + xlimitmin[i];
+					acar[i].transform.position = pos;
+					pos = acar[i].transform.position;
+					pos.x = transform.position.x - 1.8f + i * 1.2f;
+					acar[i].transform.position = pos;
+				}
+				else
+				{
+					target = Quaternion.Euler(0, 270f, 0);
+					acar[i].transform.rotation = target;
+					ldirection[i] = 1;
+					pos = acar[i].transform.position;
+					pos.z = transform.position.z + xlimitmax[i];
+					acar[i].transform.position = pos;
+					pos = acar[i].transform.position;
+					pos.x = transform.position.x - 1.8f + i * 1.2f;
+					acar[i].transform.position = pos;
+				}
+			}
+			else
+			{
+				if (i < 2)
+				{
+					target = Quaternion.Euler(0, 180f, 0);
+					acar[i].transform.rotation = target;
+					ldirection[i] = 0;
+					pos = acar[i].transform.position;
+					pos.x = transform.position.x + xlimitmin[i];
+					acar[i].transform.position = pos;
+					pos = acar[i].transform.position;
+					pos.z = transform.position.z - 1.8f + i * 1.2f;
+					acar[i].transform.position = pos;
+				}
+				else
+				{
+					target = Quaternion.Euler(0, 0, 0);
+					acar[i].transform.rotation = target;
+					ldirection[i] = 1;
+					pos = acar[i].transform.position;
+					pos.x = transform.position.x + xlimitmax[i];
+					acar[i].transform.position = pos;
+					pos = acar[i].transform.position;
+					pos.z = transform.position.z - 1.8f + i * 1.2f;
+					acar[i].transform.position = pos;
+				}
+			}
+			pos = acar[i].transform.position;
+			pos.y = transform.position.y + 0.25f;
+			acar[i].transform.position = pos;
+		}
+	}
+
+	public void FixedUpdate()
+	{
+		int num = default(int);
+		Vector2 vector = new Vector2(0, 0);
+		Vector2 vector2 = new Vector2(1f/2, 1f/2);
+		Vector2 vector3 = new Vector2(1f/2, 0);
+		Vector2 vector4 = new Vector2(0, 1f/2);
+		Vector2 vector5 = new Vector2(1, 1);
+		for (int i = 0; i < 4; i++)
+		{
+			Vector3 pos;
+			if (ldirection[i] != 0)
+			{
+				if (trafficDirection == "z")
+				{
+					if (acar[i].transform.position.z > transform.position.z + xlimitmin[i])
+					{
+						pos = acar[i].transform.position;
+						pos.z = acar[i].transform.position.z - speedstep[i] * Time.deltaTime;
+						acar[i].transform.position = pos;
+					}
+					else
+					{
+						pos = acar[i].transform.position;
+						pos.z = transform.position.z + xlimitmax[i];
+						acar[i].transform.position = pos;
+						speedstep[i] = basespeed + Random.value * 8;
+						num = (int) (Random.value * 5);
+						switch (num)
+						{
+						case 1:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						case 2:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						case 3:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						case 4:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						default:
+							break;
+						}
+					}
+				}
+				else
+				{
+					if (acar[i].transform.position.x > transform.position.x + xlimitmin[i])
+					{
+						pos = acar[i].transform.position;
+						pos.x = acar[i].transform.position.x - speedstep[i] * Time.deltaTime;
+						acar[i].transform.position = pos;
+					}
+					else
+					{
+						pos = acar[i].transform.position;
+						pos.x = transform.position.x + xlimitmax[i];
+						acar[i].transform.position = pos;
+						speedstep[i] = basespeed + Random.value * 8;
+						num = (int) (Random.value * 5);
+						switch (num)
+						{
+						case 1:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						case 2:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						case 3:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						case 4:
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							break;
+						default:
+							break;
+						}
+					}
+				}
+			}
+			else if (trafficDirection == "z")
+			{
+				if (acar[i].transform.position.z < transform.position.z + xlimitmax[i])
+				{
+					pos = acar[i].transform.position;
+					pos.z = acar[i].transform.position.z + speedstep[i] * Time.deltaTime;
+					acar[i].transform.position = pos;
+				}
+				else
+				{
+					pos = acar[i].transform.position;
+					pos.z = transform.position.z + xlimitmin[i];
+					acar[i].transform.position = pos;
+					speedstep[i] = basespeed + Random.value * 8;
+					num = (int) (Random.value * 4);
+					switch (num)
+					{
+					case 1:
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						break;
+					case 2:
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						break;
+					case 3:
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						break;
+					case 4:
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						break;
+					default:
+						break;
+					}
+				}
+			}
+			else if (acar[i].transform.position.x < transform.position.x + xlimitmax[i])
+			{
+				pos = acar[i].transform.position;
+				pos.x = acar[i].transform.position.x + speedstep[i] * Time.deltaTime;
+				acar[i].transform.position = pos;
+			}
+			else
+			{
+				pos = acar[i].transform.position;
+				pos.x = transform.position.x + xlimitmin[i];
+				acar[i].transform.position = pos;
+				speedstep[i] = basespeed + i*2 + Random.value * 8;
+				num = (int) (Random.value * 4);
+				switch (num)
+				{
+				case 1:
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					break;
+				case 2:
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					break;
+				case 3:
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					break;
+				case 4:
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					break;
+				default:
+					break;
+				}
+			}
+		}
+	}
+
+	public void Main()
+	{
+	}
+}
