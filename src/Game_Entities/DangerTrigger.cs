@@ -118,10 +118,3 @@ public class DangerTrigger : MonoBehaviour
     
     }
 }
-public enum DangerType
-{
-	Hole,
-	Slope,
-	Curve,
-	Generic
-}

@@ -24,7 +24,7 @@ public enum DangerType
     Hole,
     Slope,
     Curve,
-    Generico,
+    Generic,
 }
 [System.Serializable]
 public enum PickupType
