@@ -97,16 +97,13 @@ namespace UnityEngine
 				{
 					DestroyNow(child.gameObject);
 				}
-				foreach (Component c in go.components.ToArray())
+				go.transform.Attach(null);
+				foreach (Component c in go.components.Skip(1).ToArray())
 				{
 					DestroyNow(c);
 				}
-				go.destroyed = true;
+				go.destroyed = go.transform.destroyed = true;
 				GameObject.scene.Remove(go);
-				if (go.transform.parent)
-				{
-					go.transform.parent.children.Remove(go.transform);
-				}
 			}
 			else if (obj is Component c)
 			{
@@ -150,7 +147,8 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool keptOnLoad;
 		internal bool isAsset;
-		public bool active = true;
+		bool isActive = true;
+		internal static bool deferAwake;
 		public string tag = "Untagged";
 		public int layer;
 
@@ -171,6 +169,33 @@ namespace UnityEngine
 				scene.Add(this);
 			}
 			AddComponent(typeof(Transform));
+		}
+
+		public bool active
+		{
+			get { return isActive; }
+			set
+			{
+				if (value != isActive)
+				{
+					isActive = value;
+					foreach (Behaviour b in components.OfType<Behaviour>().ToArray())
+					{
+						if (!value && b.awoken && b.enabled)
+						{
+							b.Message("OnDisable");
+						}
+						else if (value && !b.awoken && !deferAwake && !isAsset)
+						{
+							b.Awake();
+						}
+						else if (value && b.enabled)
+						{
+							b.Message("OnEnable");
+						}
+					}
+				}
+			}
 		}
 
 		public GameObject gameObject { get { return this; } }
@@ -228,7 +253,7 @@ namespace UnityEngine
 			if (component is Behaviour b && !isAsset)
 			{
 				b.Message("Reset");
-				if (active)
+				if (active && !deferAwake)
 				{
 					b.Awake();
 				}
@@ -281,7 +306,7 @@ namespace UnityEngine
 			GameObject copy = CloneTree(original, map);
 			foreach (KeyValuePair<Object, Object> pair in map)
 			{
-				if (pair.Key is Component source)
+				if (pair.Key is Component source && !(source is Transform))
 				{
 					for (Type t = source.GetType(); t != typeof(Component); t = t.BaseType)
 					{
@@ -297,11 +322,11 @@ namespace UnityEngine
 					}
 				}
 			}
-			copy.transform.parent = null;
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (Behaviour b in map.Values.OfType<Behaviour>())
 			{
+				b.awoken = b.started = false;
 				if (b.gameObject.active)
 				{
 					b.Awake();
@@ -318,6 +343,9 @@ namespace UnityEngine
 			copy.layer = original.layer;
 			map[original] = copy;
 			map[original.transform] = copy.transform;
+			copy.transform.localPosition = original.transform.localPosition;
+			copy.transform.localRotation = original.transform.localRotation;
+			copy.transform.localScale = original.transform.localScale;
 			foreach (Component c in original.components.Skip(1))
 			{
 				Component made = (Component)Activator.CreateInstance(c.GetType());
@@ -327,7 +355,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in original.transform.children)
 			{
-				CloneTree(child.gameObject, map).transform.parent = copy.transform;
+				CloneTree(child.gameObject, map).transform.Attach(copy.transform);
 			}
 			return copy;
 		}
@@ -483,17 +511,22 @@ namespace UnityEngine
 			{
 				Vector3 worldPosition = position;
 				Quaternion worldRotation = rotation;
-				if (parentTransform)
-				{
-					parentTransform.children.Remove(this);
-				}
-				parentTransform = value;
-				if (value)
-				{
-					value.children.Add(this);
-				}
+				Attach(value);
 				position = worldPosition;
 				rotation = worldRotation;
+			}
+		}
+
+		internal void Attach(Transform newParent)
+		{
+			if (parentTransform)
+			{
+				parentTransform.children.Remove(this);
+			}
+			parentTransform = newParent;
+			if (newParent)
+			{
+				newParent.children.Add(this);
 			}
 		}
 

@@ -59,7 +59,19 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 			if (SceneBuilder != null)
 			{
-				SceneBuilder(name);
+				GameObject.deferAwake = true;
+				try
+				{
+					SceneBuilder(name);
+				}
+				finally
+				{
+					GameObject.deferAwake = false;
+				}
+				foreach (Behaviour b in GameObject.scene.ToArray().Where(go => go.active).SelectMany(go => go.components.OfType<Behaviour>().ToArray()).Where(b => !b.awoken))
+				{
+					b.Awake();
+				}
 			}
 		}
 
