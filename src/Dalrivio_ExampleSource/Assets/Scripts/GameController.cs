@@ -281,7 +281,7 @@ public class GameController : MonoBehaviour
 					}
 					else if (playerNames[i].Length < 12)
 					{
-						for (int j = 0; j < 12 - playerNames[i].Length; j++)
+						for (int j = playerNames[i].Length; j < 12; j++)
 						{
 							playerNames[i] = playerNames[i] + " ";
 						}
