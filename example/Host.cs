@@ -247,9 +247,9 @@ namespace MadOBall3D.Example
 
 		static string Format(object value)
 		{
-			if (value is Array array)
+			if (value is System.Collections.IEnumerable items && !(value is string))
 			{
-				return "[" + string.Join(", ", array.Cast<object>().Select(Format)) + "]";
+				return "[" + string.Join(", ", items.Cast<object>().Select(Format)) + "]";
 			}
 			return value is float f ? f.ToString("0.####", CultureInfo.InvariantCulture) : value == null ? "null" : value.ToString();
 		}

@@ -291,8 +291,11 @@ namespace UnityEngine
 			return clientRect;
 		}
 
+		// The scroll position comes back clamped to the content, as the view's scrollbars hold it.
 		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
 		{
+			scrollPosition.x = Mathf.Clamp(scrollPosition.x, 0f, Mathf.Max(viewRect.width - position.width, 0f));
+			scrollPosition.y = Mathf.Clamp(scrollPosition.y, 0f, Mathf.Max(viewRect.height - position.height, 0f));
 			Draw("ScrollView", position, null, null, false);
 			origins.Push(new Vector2(Origin.x + position.x - scrollPosition.x, Origin.y + position.y - scrollPosition.y));
 			return scrollPosition;
