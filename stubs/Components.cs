@@ -7,14 +7,6 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum ForceMode
-	{
-		Force,
-		Acceleration,
-		Impulse,
-		VelocityChange
-	}
-
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
@@ -288,11 +280,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void AddClip(AnimationClip added, string name)
-		{
-			this[name].length = added.length;
-		}
-
 		void Start()
 		{
 			if (playAutomatically && clip)
@@ -510,11 +497,6 @@ namespace UnityEngine
 		public void Emit(int count)
 		{
 			particles = particles.Concat(Enumerable.Repeat(new Particle { position = transform.position, energy = 1f, size = 1f, color = Color.white }, count)).ToArray();
-		}
-
-		public void ClearParticles()
-		{
-			particles = new Particle[0];
 		}
 	}
 
