@@ -146,16 +146,6 @@ namespace UnityEngine
 		{
 			get { return collider.gameObject; }
 		}
-
-		public Transform transform
-		{
-			get { return collider.transform; }
-		}
-
-		public Rigidbody rigidbody
-		{
-			get { return collider.rigidbody; }
-		}
 	}
 
 	public static class Physics
@@ -332,22 +322,12 @@ namespace UnityEngine
 	{
 		public float intensity = 1f;
 		public float range = 10f;
-		public Color color = Color.white;
 	}
 
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 100f;
 		public float fieldOfView = 60f;
-
-		public static Camera main
-		{
-			get
-			{
-				GameObject cam = GameObject.scene.FirstOrDefault(go => go.active && go.tag == "MainCamera" && go.camera) ?? GameObject.Find("Main Camera");
-				return cam ? cam.camera : null;
-			}
-		}
 	}
 
 	public class Texture : Object

@@ -10,36 +10,20 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Texture2D background;
-		public Color textColor = Color.black;
 	}
 
 	public class GUIStyle
 	{
 		public string name = "";
 		public GUIStyleState normal = new GUIStyleState();
-		public GUIStyleState hover = new GUIStyleState();
-		public GUIStyleState active = new GUIStyleState();
 		public RectOffset border = new RectOffset();
 		public RectOffset overflow = new RectOffset();
-		public RectOffset padding = new RectOffset();
 		public float fixedWidth;
 		public float fixedHeight;
 		public Font font;
-		public int fontSize;
 
 		public GUIStyle()
 		{
-		}
-
-		public GUIStyle(GUIStyle other)
-		{
-			name = other.name;
-			normal = other.normal;
-			border = other.border;
-			overflow = other.overflow;
-			fixedWidth = other.fixedWidth;
-			fixedHeight = other.fixedHeight;
-			font = other.font;
 		}
 
 		// A style named in a GUI call is looked up in the current skin.
@@ -51,7 +35,6 @@ namespace UnityEngine
 
 	public class GUISkin : Object
 	{
-		public Font font;
 		public GUIStyle box = new GUIStyle { name = "box" };
 		public GUIStyle label = new GUIStyle { name = "label" };
 		public GUIStyle button = new GUIStyle { name = "button" };
@@ -191,26 +174,6 @@ namespace UnityEngine
 			Draw("Label", position, text, style, false);
 		}
 
-		public static void Label(Rect position, Texture image)
-		{
-			Draw("Label", position, Name(image), skin.label, false);
-		}
-
-		public static void Label(Rect position, Texture image, GUIStyle style)
-		{
-			Draw("Label", position, Name(image), style, false);
-		}
-
-		public static void Label(Rect position, GUIContent content)
-		{
-			Draw("Label", position, Text(content), skin.label, false);
-		}
-
-		public static void Label(Rect position, GUIContent content, GUIStyle style)
-		{
-			Draw("Label", position, Text(content), style, false);
-		}
-
 		public static void DrawTexture(Rect position, Texture image)
 		{
 			Draw("Texture", position, Name(image), null, false);
@@ -224,16 +187,6 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			return Draw("Button", position, text, style, true);
-		}
-
-		public static bool Button(Rect position, Texture image)
-		{
-			return Draw("Button", position, Name(image), skin.button, true);
-		}
-
-		public static bool Button(Rect position, Texture image, GUIStyle style)
-		{
-			return Draw("Button", position, Name(image), style, true);
 		}
 
 		public static bool Button(Rect position, GUIContent content)
@@ -254,11 +207,6 @@ namespace UnityEngine
 		public static bool Toggle(Rect position, bool value, string text, GUIStyle style)
 		{
 			return Draw("Toggle", position, (value ? "[x] " : "[ ] ") + text, style, true) ? !value : value;
-		}
-
-		public static bool Toggle(Rect position, bool value, GUIContent content, GUIStyle style)
-		{
-			return Toggle(position, value, Text(content), style);
 		}
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
@@ -299,11 +247,6 @@ namespace UnityEngine
 			Draw("ScrollView", position, null, null, false);
 			origins.Push(new Vector2(Origin.x + position.x - scrollPosition.x, Origin.y + position.y - scrollPosition.y));
 			return scrollPosition;
-		}
-
-		public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar)
-		{
-			return BeginScrollView(position, scrollPosition, viewRect);
 		}
 
 		public static void EndScrollView()

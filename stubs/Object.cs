@@ -198,7 +198,6 @@ namespace UnityEngine
 			}
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return (Transform)components[0]; } }
 		public Rigidbody rigidbody { get { return (Rigidbody)GetComponent(typeof(Rigidbody)); } }
 		public Collider collider { get { return (Collider)GetComponent(typeof(Collider)); } }
@@ -384,12 +383,6 @@ namespace UnityEngine
 		public GUIText guiText { get { return owner.guiText; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 
-		public string tag
-		{
-			get { return owner.tag; }
-			set { owner.tag = value; }
-		}
-
 		public Component GetComponent(Type type)
 		{
 			return owner.GetComponent(type);
@@ -408,11 +401,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName)
 		{
 			owner.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			owner.SendMessage(methodName, value);
 		}
 	}
 
@@ -535,11 +523,6 @@ namespace UnityEngine
 			get { return parentTransform ? parentTransform.root : this; }
 		}
 
-		public int childCount
-		{
-			get { return children.Count; }
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return children.ToList().GetEnumerator();
@@ -590,16 +573,6 @@ namespace UnityEngine
 			return new Vector3(local.x / scale.x, local.y / scale.y, local.z / scale.z);
 		}
 
-		public Vector3 TransformDirection(Vector3 direction)
-		{
-			return rotation * direction;
-		}
-
-		public Vector3 InverseTransformDirection(Vector3 direction)
-		{
-			return Quaternion.Inverse(rotation) * direction;
-		}
-
 		public void Rotate(float xAngle, float yAngle, float zAngle)
 		{
 			Rotate(new Vector3(xAngle, yAngle, zAngle));
@@ -623,11 +596,6 @@ namespace UnityEngine
 		public void LookAt(Transform target, Vector3 worldUp)
 		{
 			LookAt(target.position, worldUp);
-		}
-
-		public void LookAt(Vector3 worldPosition)
-		{
-			LookAt(worldPosition, Vector3.up);
 		}
 
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)

@@ -193,11 +193,6 @@ namespace UnityEngine
 			get { return pendingLevel != null; }
 		}
 
-		public static string LevelRequested
-		{
-			get { return pendingLevel; }
-		}
-
 		public static IList<string> OpenedUrls
 		{
 			get { return openedUrls; }
