@@ -79,11 +79,10 @@ namespace MadOBall3D.Example
 			menu.iPadgSkin = MenuSkin("MenuSkin_iPad");
 			menu.LCM = new Material[6];
 			menu.LCMiPad = new Material[6];
-			string[] worlds = { "South", "West", "North", "East", "OuterSpace", "Tutorial" };
 			for (int i = 0; i < 6; i++)
 			{
-				menu.LCM[i] = new Material { name = "LevelChoice_" + worlds[i] };
-				menu.LCMiPad[i] = new Material { name = "LevelChoice_" + worlds[i] + "_iPad" };
+				menu.LCM[i] = new Material { name = "LevelChoice_" + worldNames[i] };
+				menu.LCMiPad[i] = new Material { name = "LevelChoice_" + worldNames[i] + "_iPad" };
 			}
 		}
 
