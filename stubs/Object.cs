@@ -445,11 +445,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal bool HasMessage(string methodName)
-		{
-			return GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null;
-		}
-
 		internal object Message(string methodName, params object[] args)
 		{
 			MethodInfo method = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)

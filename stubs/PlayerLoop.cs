@@ -387,17 +387,15 @@ namespace UnityEngine
 
 	public static class iPhoneUtils
 	{
-		public static int vibrations;
-
 		// The game's licence check: this stand-in build is never the genuine App Store binary.
 		public static bool isApplicationGenuine
 		{
 			get { return false; }
 		}
 
+		// The device's vibrator is not rebuilt.
 		public static void Vibrate()
 		{
-			vibrations++;
 		}
 	}
 
