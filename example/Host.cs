@@ -87,10 +87,10 @@ namespace MadOBall3D.Example
 				{
 					case "frames":
 						Frames(n.Length > 0 ? (int)n[0] : 1);
-						Screen_();
+						PrintScreen();
 						return true;
 					case "screen":
-						Screen_();
+						PrintScreen();
 						return true;
 					case "click":
 						Click(rest, n);
@@ -179,7 +179,7 @@ namespace MadOBall3D.Example
 			frameInputs.Enqueue(() => Input.SetMouse(false, new Vector3(point.x, Screen.height - point.y, 0f)));
 		}
 
-		void Screen_()
+		void PrintScreen()
 		{
 			output.WriteLine("scene " + Application.loadedLevelName + ", frame " + Time.frameCount + ", time " + Time.time.ToString("0.00", CultureInfo.InvariantCulture));
 			foreach (GUIDrawn drawn in GUI.Drawn)
