@@ -20,11 +20,6 @@ namespace UnityEngine
 		public RectOffset overflow = new RectOffset();
 		public float fixedWidth;
 		public float fixedHeight;
-		public Font font;
-
-		public GUIStyle()
-		{
-		}
 
 		// A style named in a GUI call is looked up in the current skin.
 		public static implicit operator GUIStyle(string styleName)
@@ -35,46 +30,29 @@ namespace UnityEngine
 
 	public class GUISkin : Object
 	{
-		public GUIStyle box = new GUIStyle { name = "box" };
 		public GUIStyle label = new GUIStyle { name = "label" };
 		public GUIStyle button = new GUIStyle { name = "button" };
 		public GUIStyle toggle = new GUIStyle { name = "toggle" };
 		public GUIStyle window = new GUIStyle { name = "window" };
 		public GUIStyle horizontalSlider = new GUIStyle { name = "horizontalslider" };
-		public GUIStyle horizontalSliderThumb = new GUIStyle { name = "horizontalsliderthumb" };
 		public GUIStyle[] customStyles = new GUIStyle[0];
 
 		public GUIStyle GetStyle(string styleName)
 		{
-			return new[] { box, label, button, toggle, window, horizontalSlider, horizontalSliderThumb }.Concat(customStyles)
+			return new[] { label, button, toggle, window, horizontalSlider }.Concat(customStyles)
 				.FirstOrDefault(s => s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase)) ?? new GUIStyle { name = styleName };
 		}
 	}
 
 	public class GUIContent
 	{
-		public string text = "";
-		public Texture image;
-		public string tooltip = "";
-
-		public GUIContent()
-		{
-		}
-
-		public GUIContent(string text)
-		{
-			this.text = text;
-		}
+		public string text;
+		public string tooltip;
 
 		public GUIContent(string text, string tooltip)
 		{
 			this.text = text;
 			this.tooltip = tooltip;
-		}
-
-		public GUIContent(Texture image)
-		{
-			this.image = image;
 		}
 	}
 
@@ -159,11 +137,6 @@ namespace UnityEngine
 			return image ? "<" + image.name + ">" : "<none>";
 		}
 
-		static string Text(GUIContent content)
-		{
-			return content.text != "" || !content.image ? content.text : Name(content.image);
-		}
-
 		public static void Label(Rect position, string text)
 		{
 			Draw("Label", position, text, skin.label, false);
@@ -191,12 +164,12 @@ namespace UnityEngine
 
 		public static bool Button(Rect position, GUIContent content)
 		{
-			return Draw("Button", position, Text(content), skin.button, true);
+			return Draw("Button", position, content.text, skin.button, true);
 		}
 
 		public static bool Button(Rect position, GUIContent content, GUIStyle style)
 		{
-			return Draw("Button", position, Text(content), style, true);
+			return Draw("Button", position, content.text, style, true);
 		}
 
 		public static bool Toggle(Rect position, bool value, string text)
@@ -211,13 +184,8 @@ namespace UnityEngine
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
-			return HorizontalSlider(position, value, leftValue, rightValue, skin.horizontalSlider, skin.horizontalSliderThumb);
-		}
-
-		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
-		{
 			Vector2? at = clickNow;
-			if (Draw("Slider", position, value.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture), slider, true))
+			if (Draw("Slider", position, value.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture), skin.horizontalSlider, true))
 			{
 				float share = Mathf.Clamp01((at.Value.x - position.x - Origin.x) / position.width);
 				return leftValue + (rightValue - leftValue) * share;

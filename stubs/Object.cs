@@ -107,13 +107,13 @@ namespace UnityEngine
 			}
 			else if (obj is Component c)
 			{
-				if (c is Behaviour b && b.enabled && c.gameObject.active)
+				if (c is Behaviour b)
 				{
-					b.Message("OnDisable");
-				}
-				if (c is Behaviour)
-				{
-					((Behaviour)c).Message("OnDestroy");
+					if (b.enabled && c.gameObject.active)
+					{
+						b.Message("OnDisable");
+					}
+					b.Message("OnDestroy");
 				}
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
