@@ -130,7 +130,10 @@ namespace MadOBall3D.Example
 						Input.PressKey(rest);
 						return true;
 					case "login":
-						OpenFeint.LogInForTest(rest);
+						OpenFeint.LogInForTest(words[1], words.Skip(2).ToArray());
+						return true;
+					case "network":
+						iPhoneSettings.internetReachability = rest == "none" ? iPhoneNetworkReachability.NotReachable : rest == "carrier" ? iPhoneNetworkReachability.ReachableViaCarrierDataNetwork : iPhoneNetworkReachability.ReachableViaWiFiNetwork;
 						return true;
 					case "show":
 						output.WriteLine(rest + " = " + Format(Show(rest)));
@@ -205,44 +208,47 @@ namespace MadOBall3D.Example
 			AudioSource.played.Clear();
 		}
 
-		// A static member (Type.member) or a member of an object's component (object.Component.member).
+		// A member of an object's component (object.Component.member) or a static member (Type.member).
 		public static object Show(string expression)
 		{
 			string[] parts = expression.Split('.');
-			Type type = typeof(GameController).Assembly.GetType(parts[0]) ?? typeof(Physics).Assembly.GetType("UnityEngine." + parts[0]);
-			object value;
+			object value = PlayerLoop.Objects.FirstOrDefault(go => go.name == parts[0]);
 			int next = 1;
-			if (type != null)
+			if (value == null)
 			{
+				Type type = TypeNamed(parts[0]);
+				if (type == null)
+				{
+					return "no object or type named " + parts[0];
+				}
 				value = Member(type, null, parts[1]);
 				next = 2;
 			}
-			else
-			{
-				value = PlayerLoop.Objects.FirstOrDefault(go => go.name == parts[0]);
-				if (value == null)
-				{
-					return "no object named " + parts[0];
-				}
-			}
 			for (int i = next; i < parts.Length && value != null; i++)
 			{
-				Component component = value is GameObject go ? go.GetComponent(typeof(GameController).Assembly.GetType(parts[i]) ?? typeof(Physics).Assembly.GetType("UnityEngine." + parts[i]) ?? typeof(void)) : null;
+				Component component = value is GameObject go ? go.GetComponent(TypeNamed(parts[i]) ?? typeof(void)) : null;
 				value = component ?? Member(value.GetType(), value, parts[i]);
 			}
 			return value;
 		}
 
+		// A type of the game's scripts or of the stand-ins (UnityEngine's or global).
+		static Type TypeNamed(string name)
+		{
+			return typeof(GameController).Assembly.GetType(name) ?? typeof(Physics).Assembly.GetType("UnityEngine." + name) ?? typeof(Physics).Assembly.GetType(name);
+		}
+
+		// Without a target only static members can be read.
 		static object Member(Type type, object target, string name)
 		{
-			const BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.FlattenHierarchy;
+			BindingFlags flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.FlattenHierarchy | (target == null ? 0 : BindingFlags.Instance);
 			FieldInfo field = type.GetField(name, flags);
 			if (field != null)
 			{
 				return field.GetValue(target);
 			}
 			PropertyInfo property = type.GetProperty(name, flags);
-			return property != null ? property.GetValue(target) : "no member " + name;
+			return property != null ? property.GetValue(target) : "no " + (target == null ? "static " : "") + "member " + name;
 		}
 
 		static string Format(object value)

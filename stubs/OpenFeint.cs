@@ -1,11 +1,13 @@
 // Stand-in for the OpenFeint iOS plugin for Unity (log-in, leaderboards, achievements, challenges,
 // dashboards) and the game's in-app purchase calls that sit on the same class. This is not the maker's
-// code: it was written from the game's calls alone. It signs nobody in and sells nothing; scores are
-// only kept in memory, and every call is recorded in Calls.
+// code: it was written from the game's calls alone. It signs nobody in but the host's log-in and sells
+// nothing; scores, who follows whom and the challenges sent are only kept in memory, and every call is
+// recorded in Calls. While the device is offline (iPhoneSettings.internetReachability) requests fail.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using UnityEngine;
 
 public static class OpenFeint
 {
@@ -13,10 +15,16 @@ public static class OpenFeint
 	public enum eDashboardPage { User, Challenges, Achievements, Settings, News }
 	public class ChallengeDefinition {}
 
-	class Entry { public string Name; public long Score; public string Text; }
+	class Entry { public string Name; public long Score = long.MinValue; public string Text; }
+	class Challenge { public string To; public object[] Values; }
 
 	const int PageRows = 25;
+	// OpenFeint's aggregate board: each player's best scores over the track boards, added up.
+	const string GlobalBoard = "106664";
 	static readonly Dictionary<string, List<Entry>> boards = new Dictionary<string, List<Entry>>();
+	static readonly Dictionary<string, HashSet<string>> follows = new Dictionary<string, HashSet<string>>();
+	static readonly List<Challenge> pendingChallenges = new List<Challenge>();
+	static Challenge startedChallenge;
 	static bool loggedIn;
 
 	public static readonly List<string> Calls = new List<string>();
@@ -33,7 +41,8 @@ public static class OpenFeint
 	public static int numberOfUnviewedMessagesAtLogin { get; private set; }
 	public static int numberOfPendingFriendsAtLogin { get; private set; }
 
-	public static void LogInForTest(string playerName)
+	// The player logs in, following each of the friends named.
+	public static void LogInForTest(string playerName, params string[] friends)
 	{
 		loggedIn = true;
 		hasUserApprovedFeint = true;
@@ -42,7 +51,10 @@ public static class OpenFeint
 		foreach (char c in localUserName) hash = unchecked((hash ^ c) * 16777619);
 		localUserID = (hash % 900000000 + 100000000).ToString();
 		getUserImageUrl = string.Empty;
-		numberOfUnviewedChallengesAtLogin = numberOfUnviewedMessagesAtLogin = numberOfPendingFriendsAtLogin = 0;
+		Following(localUserName).UnionWith(friends);
+		numberOfUnviewedChallengesAtLogin = pendingChallenges.Count(c => c.To == localUserName);
+		numberOfUnviewedMessagesAtLogin = 0;
+		numberOfPendingFriendsAtLogin = follows.Count(f => f.Value.Contains(localUserName) && !Following(localUserName).Contains(f.Key));
 		OnUserLoggedIn?.Invoke(localUserID);
 	}
 
@@ -57,6 +69,9 @@ public static class OpenFeint
 	{
 		LogOutForTest();
 		boards.Clear();
+		follows.Clear();
+		pendingChallenges.Clear();
+		startedChallenge = null;
 		ClearCallbacks();
 		Calls.Clear();
 	}
@@ -64,6 +79,28 @@ public static class OpenFeint
 	static void Record(string name, params object[] args)
 	{
 		Calls.Add(name + "(" + string.Join(", ", args.Select(a => a is string[] s ? "[" + string.Join(", ", s) + "]" : Convert.ToString(a, CultureInfo.InvariantCulture))) + ")");
+	}
+
+	static HashSet<string> Following(string playerName)
+	{
+		if (!follows.TryGetValue(playerName, out HashSet<string> friends)) follows[playerName] = friends = new HashSet<string>();
+		return friends;
+	}
+
+	static Entry Mine(string leaderboardID)
+	{
+		if (!boards.TryGetValue(leaderboardID, out List<Entry> list)) boards[leaderboardID] = list = new List<Entry>();
+		Entry mine = list.Find(e => e.Name == localUserName);
+		if (mine == null) list.Add(mine = new Entry { Name = localUserName });
+		return mine;
+	}
+
+	// Offline, a score request fails instead of answering.
+	static bool Offline()
+	{
+		if (iPhoneSettings.internetReachability != iPhoneNetworkReachability.NotReachable) return false;
+		OnHighscoreRetrievalFailed?.Invoke(false);
+		return true;
 	}
 
 	static string Clean(string s) => s.Replace(',', ' ').Replace('%', ' ');
@@ -84,20 +121,19 @@ public static class OpenFeint
 		Record(nameof(SubmitHighScore), score, displayText, leaderboardID);
 		if (!loggedIn) return;
 		string key = leaderboardID ?? string.Empty;
-		if (!boards.TryGetValue(key, out List<Entry> list)) boards[key] = list = new List<Entry>();
-		Entry mine = list.Find(e => e.Name == localUserName);
-		if (mine == null) list.Add(new Entry { Name = localUserName, Score = score, Text = displayText });
-		else if (score > mine.Score)
+		Entry mine = Mine(key);
+		if (score > mine.Score)
 		{
 			mine.Score = score;
 			mine.Text = displayText;
 		}
+		if (key != GlobalBoard) Mine(GlobalBoard).Score = boards.Where(b => b.Key != GlobalBoard).SelectMany(b => b.Value).Where(e => e.Name == localUserName).Sum(e => e.Score);
 	}
 
 	public static void GetHighScoresForLoggedInUserWithPageSize(string leaderboardID, int pageSize)
 	{
 		Record(nameof(GetHighScoresForLoggedInUserWithPageSize), leaderboardID, pageSize);
-		if (!loggedIn) return;
+		if (!loggedIn || Offline()) return;
 		List<Entry> ranked = Ranked(leaderboardID);
 		int size = pageSize > 0 && pageSize < PageRows ? pageSize : PageRows;
 		int mine = ranked.FindIndex(e => e.Name == localUserName);
@@ -107,16 +143,16 @@ public static class OpenFeint
 	public static void GetHighScoreForLeaderboardID(string leaderboardID, int page, bool friendsOnly)
 	{
 		Record(nameof(GetHighScoreForLeaderboardID), leaderboardID, page, friendsOnly);
-		if (!loggedIn) return;
-		List<Entry> ranked = Ranked(leaderboardID);
-		IEnumerable<Entry> rows = friendsOnly ? ranked.Where(e => e.Name == localUserName) : ranked;
-		Answer(leaderboardID, ranked, rows.Skip((Math.Max(page, 1) - 1) * PageRows).Take(PageRows));
+		if (!loggedIn || Offline()) return;
+		List<Entry> ranked = Ranked(leaderboardID).Where(e => !friendsOnly || e.Name == localUserName || Following(localUserName).Contains(e.Name)).ToList();
+		Answer(leaderboardID, ranked, ranked.Skip((Math.Max(page, 1) - 1) * PageRows).Take(PageRows));
 	}
 
 	public static void IsLocalUserFollowingAnyone(Action<bool, bool> callback)
 	{
 		Record(nameof(IsLocalUserFollowingAnyone));
-		callback?.Invoke(true, false);
+		bool online = iPhoneSettings.internetReachability != iPhoneNetworkReachability.NotReachable;
+		callback?.Invoke(online, online && Following(localUserName).Count > 0);
 	}
 
 	public static void ClearCallbacks()
@@ -132,10 +168,35 @@ public static class OpenFeint
 	public static void UpdateAchievement(string achievementID, float percentComplete, bool showNotification) { Record(nameof(UpdateAchievement), achievementID, percentComplete, showNotification); }
 	public static void SubmitChallengeResult(eChallengeResult result, string message) { Record(nameof(SubmitChallengeResult), result, message); }
 	public static void DisplayChallengeCompletedModalWithPlayerPrefs(eChallengeResult result, string message, string reChallengeText, string[] keys) { Record(nameof(DisplayChallengeCompletedModalWithPlayerPrefs), result, message, reChallengeText, keys); }
-	public static void DisplaySendChallengeModalWithPlayerPrefs(string challengeID, string text, string[] keys) { Record(nameof(DisplaySendChallengeModalWithPlayerPrefs), challengeID, text, keys); }
-	public static void GetChallengeDataToPlayerPrefs(string[] keys) { Record(nameof(GetChallengeDataToPlayerPrefs), (object)keys); }
+
+	// The challenge goes, with the values its keys hold now, to each player the sender follows.
+	public static void DisplaySendChallengeModalWithPlayerPrefs(string challengeID, string text, string[] keys)
+	{
+		Record(nameof(DisplaySendChallengeModalWithPlayerPrefs), challengeID, text, keys);
+		object[] values = keys.Select(k => PlayerPrefs.values.GetValueOrDefault(k)).ToArray();
+		pendingChallenges.AddRange(Following(localUserName).Select(friend => new Challenge { To = friend, Values = values }));
+	}
+
+	// The started challenge's values, into the given keys in order.
+	public static void GetChallengeDataToPlayerPrefs(string[] keys)
+	{
+		Record(nameof(GetChallengeDataToPlayerPrefs), (object)keys);
+		if (startedChallenge == null) return;
+		foreach ((string key, object value) in keys.Zip(startedChallenge.Values)) PlayerPrefs.values[key] = value;
+	}
+
 	public static void LaunchDashboard() { Record(nameof(LaunchDashboard)); }
-	public static void LaunchDashboard(eDashboardPage page) { Record(nameof(LaunchDashboard), page); }
+
+	// On the challenges page the player accepts the oldest challenge sent to them, and it starts.
+	public static void LaunchDashboard(eDashboardPage page)
+	{
+		Record(nameof(LaunchDashboard), page);
+		Challenge oldest = loggedIn && page == eDashboardPage.Challenges ? pendingChallenges.Find(c => c.To == localUserName) : null;
+		if (oldest == null) return;
+		pendingChallenges.Remove(oldest);
+		startedChallenge = oldest;
+		OnStartedChallenge?.Invoke(new ChallengeDefinition());
+	}
 	public static void LaunchDashboardWithLeaderboardID(string leaderboardID) { Record(nameof(LaunchDashboardWithLeaderboardID), leaderboardID); }
 	public static void PresentUserFeintApprovalModal() { Record(nameof(PresentUserFeintApprovalModal)); }
 

@@ -49,6 +49,7 @@ namespace UnityEngine
 			Input.Clear();
 			iPhoneInput.acceleration = Vector3.zero;
 			iPhoneInput.touches = new iPhoneTouch[0];
+			iPhoneSettings.internetReachability = iPhoneNetworkReachability.ReachableViaWiFiNetwork;
 			GUI.Reset();
 			AudioSource.played.Clear();
 		}
@@ -401,7 +402,7 @@ namespace UnityEngine
 
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		internal static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 		static string file;
 
 		// The file the prefs are kept in; setting it reads what it holds.

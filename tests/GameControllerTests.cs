@@ -2,7 +2,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,12 +12,6 @@ public class GameControllerTests : GameTest
 		Start("logoscreen", width, height);
 		Run("frames 1");
 		return Get<GameController>("GameControllerObj");
-	}
-
-	// Delivers an OpenFeint event as the plugin would (the stand-in has no trigger for these).
-	static void Raise(string eventName, params object[] args)
-	{
-		((Delegate)typeof(OpenFeint).GetField(eventName, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))?.DynamicInvoke(args);
 	}
 
 	[Fact]
@@ -80,53 +73,23 @@ public class GameControllerTests : GameTest
 	}
 
 	[Fact]
-	public void J5_LeaderboardResults_RankWorldRecordPaddingLongNamesAndFailure()
+	public void J6_OpenFeintLogIn_NameIdScoresFriendsPendingFriends_FriendsSearchOfflineFails()
 	{
-		Launch();
-		for (int i = 1; i <= 10; i++)
-		{
-			Run("login " + (i == 1 ? "Christopher Columbus" : i == 10 ? "Alice" : "P" + i));
-			OpenFeint.SubmitHighScore(20000 - 1000 * i, null, "117443"); // track 1 of South: OFLBcode[0][0]
-			OpenFeint.SubmitHighScore(i * 7 % 11, null, "106664");
-		}
-		Run("login Alice");
-		Assert.Equal(7, GameController.PlayerGlobalRank);
-		OpenFeint.GetHighScoreForLeaderboardID("117443", 1, false);
-		Assert.Equal((10, "10000"), (GameController.PlayerRank, GameController.PlayerScore));
-		Assert.Equal(("Christopher..", "19000"), (GameController.firstOnActualTrackName, GameController.firstOnActualTrackScore));
-		// Short names are padded to 12 characters.
-		Assert.StartsWith("1.   Christopher..\n2.   P2          \n", GameController.longString);
-		Assert.EndsWith("9.   P9          \n10.  Alice       \n", GameController.longString);
-		Assert.Equal(" 19000\n 18000\n 17000\n 16000\n 15000\n 14000\n 13000\n 12000\n 11000\n 10000\n", GameController.shortString);
-		OpenFeint.GetHighScoreForLeaderboardID("117463", 1, false); // another track's board
-		Assert.Equal(("Downloading data...", ""), (GameController.longString, GameController.shortString));
-		Raise("OnHighscoreRetrievalFailed", false);
-		Assert.Equal(("Oops, Retrival failed", ""), (GameController.longString, GameController.shortString));
-	}
-
-	[Fact]
-	public void J6_OpenFeintLogIn_NameIdScoresFriendsChallenge()
-	{
-		GameController gc = Launch(960, 640);
-		Run("login Alice");
-		Assert.Equal(("Alice", "852715143", true, true), (GameController.OFplayername, GameController.OFplayerID, GameController.OFLoggedIn, GameController.OFReLoggedIn));
-		Assert.Equal((0, 0, 0, false), (GameController.TotUnviewedChallenges, GameController.TotUnviewedMessages, GameController.TotPendingFriends, GameController.OFHasFriends));
+		Launch(960, 640);
+		Run("login Alice Bob");
+		Assert.Equal(("Alice", "852715143", true, true, true), (GameController.OFplayername, GameController.OFplayerID, GameController.OFLoggedIn, GameController.OFReLoggedIn, GameController.OFHasFriends));
+		Assert.Equal((0, 0, 0), (GameController.TotUnviewedChallenges, GameController.TotUnviewedMessages, GameController.TotPendingFriends));
 		Assert.Contains("GetHighScoresForLoggedInUserWithPageSize(106664, 0)", OpenFeint.Calls);
 		GameController.OFReLoggedIn = false; // as the menu does once it has shown the player
 		Run("login Alice");
 		Assert.False(GameController.OFReLoggedIn);
 		Run("login Bob");
-		Assert.Equal(("Bob", true), (GameController.OFplayername, GameController.OFReLoggedIn));
+		Assert.Equal(("Bob", true, 1), (GameController.OFplayername, GameController.OFReLoggedIn, GameController.TotPendingFriends)); // Alice follows Bob
 		Assert.Single(OpenFeint.Calls, c => c == "IsLocalUserFollowingAnyone()");
-		gc.TheUserLogInHandler(GameController.OFplayerID);
-		Assert.Equal(-14, GameController.loginOffset);
-		gc.MyFollowingResultHandler(true, true); // the plugin's answer for a player who follows friends
-		Assert.True(GameController.OFHasFriends);
-		Raise("OnStartedChallenge", new OpenFeint.ChallengeDefinition());
-		Assert.Equal((true, "oldversion user"), (GameController.ChallengeActive, GameController.ChallengeSender));
-		Assert.Contains("GetChallengeDataToPlayerPrefs([IncomingChallengeScore, IncomingChallengeTime, IncomingChallengeWorld, IncomingChallengeLevel, IncomingChallengeUser])", OpenFeint.Calls);
-		gc.MyFollowingResultHandler(false, true);
+		Launch();
+		Run("network none", "login Carl Alice");
 		Assert.False(GameController.OFHasFriends);
+		Assert.Equal(("Oops, Retrival failed", ""), (GameController.longString, GameController.shortString));
 	}
 
 	[Fact]

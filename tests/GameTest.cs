@@ -62,6 +62,15 @@ public abstract class GameTest : IDisposable
 		return Output.ToString();
 	}
 
+	// A race on the track the level scene was started at: the commands before the intro (a log-in), two fingers skip
+	// it, the ball lands, rolls for the given frames and reaches the finish; returns the end screen.
+	protected string Race(int frames, params string[] before)
+	{
+		Run("frames 1");
+		Run(before);
+		return Run("tap2", "frames 151", "hit floor", "frames " + frames, "enter EndLevel", "frames 200");
+	}
+
 	protected string Screen()
 	{
 		return Run("screen");

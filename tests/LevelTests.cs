@@ -209,17 +209,13 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void J29_EndScreen_ChallengeFriendAndNextTrackFromSouth8ToWest1()
+	public void J29_EndScreen_NextTrackFromSouth8ToWest1()
 	{
-		GameController.OFHasFriends = true;
 		Level(0, 8);
 		ToPlay();
 		string end = Run("hit floor", "frames 50", "enter EndLevel", "frames 200");
 		Assert.Contains("MAIN MENU", end);
-		Run("click CHALLENGE FRIEND", "frames 2");
-		Assert.Contains(OpenFeint.Calls, c => c.StartsWith("DisplaySendChallengeModalWithPlayerPrefs(YOUR_OPENFEINT_CHALLENGE_ID, Finish Carousel Inferno in less than " + Get<GUIText>("ENDtime").text + ", ["));
-		Assert.Equal(Get<GUIText>("ENDtime").text, PlayerPrefs.GetString("ChallengeTime"));
-		Assert.Equal((8, 0), (PlayerPrefs.GetInt("ChallengeLevel"), PlayerPrefs.GetInt("ChallengeWorld")));
+		Assert.DoesNotContain("CHALLENGE FRIEND", end); // offline: no friends
 		string next = Run("click NEXT TRACK", "frames 2", "frames 60");
 		Assert.Equal(("DummyScene", 1, 1), (Application.loadedLevelName, GameController.ActualWorld, GameController.ActualLevel));
 		Assert.Equal("MainCam_Start_West_Level01", RigidController.animationString);

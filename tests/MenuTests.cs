@@ -66,13 +66,15 @@ public class MenuTests : GameTest
 		Assert.Contains("Button [32,145 197x58] NEW GAME", Run(ToWorlds, "frames 2"));
 		Assert.Contains("Version 1.3.2 is out", Run("click 20 20", "frames 2"));
 		Assert.DoesNotContain("Version 1.3.2", Run("click 20 20", "frames 2"));
-		Run("login Ann");
-		OpenFeint.SubmitHighScore(900, "9", "106664");
-		Run("login Tester");
-		OpenFeint.SubmitHighScore(500, "5", "106664");
-		screen = Run("login Tester", "frames 1");
+		screen = Run("login Ann Tester", "login Tester", "frames 60");
 		Assert.Contains("] Tester {hotArea}", screen);
-		Assert.Contains("] 2nd {microtext}", screen);
+		Assert.Contains("] not ranked {microtext}", screen);
+		Assert.Contains("Texture [333,285 46x27] <Friends>", screen);
+		Assert.Contains("Label [367,274 25x32] 1 {whiteText}", screen); // Ann follows Tester: a pending friend
+		Assert.Contains("<treg>", Run("network carrier", "frames 1"));
+		screen = Run("network none", "frames 1");
+		Assert.DoesNotContain("<treg>", screen);
+		Assert.DoesNotContain("<News>", screen);
 		Run("frames 40", "click 30 300", "frames 2");
 		Assert.Contains("LaunchDashboard(User)", OpenFeint.Calls);
 		Assert.Contains("EAST", Run(ToWorlds, "frames 2"));
@@ -125,19 +127,24 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J11_LevelChoiceOnlineShowsRankAndLeaderboardPages()
+	public void J5_J11_RacesFillTheBoard_RankRecordPaddedRowsFriendsOnlyAndFailure()
 	{
-		StartMenu();
-		Run("login Tester");
-		OpenFeint.SubmitHighScore(100, "0'50''.00", "116823");
-		OpenWorld("EAST");
-		string screen = Run("frames 2");
-		Assert.Contains("1st {whiteText}", screen);
-		Assert.Contains("0'50''.00 {greenText}", screen);
-		Assert.Contains("1.   Tester", screen);
-		screen = Run("click >", "frames 2");
-		Assert.Contains("GetHighScoreForLeaderboardID(116823, 2, False)", OpenFeint.Calls);
-		Assert.Contains(" < {redSmall}", screen);
+		Start("DummyScene");
+		Race(150, "login Alice P2");
+		Run("click RESTART", "frames 2");
+		Race(100, "login P2");
+		Run("click RESTART", "frames 2");
+		Race(50, "login ChristopherColumbus");
+		Assert.Contains("] 3rd {microtext}", Run("login Alice", "click MAIN MENU", "frames 60"));
+		Assert.Equal(3, GameController.PlayerGlobalRank);
+		string screen = Run(ToWorlds, "frames 40", "click SOUTH", "frames 2");
+		Assert.Equal((3, "0'02''.99", "Christopher..", "0'01''.00"), (GameController.PlayerRank, GameController.PlayerScore, GameController.firstOnActualTrackName, GameController.firstOnActualTrackScore));
+		Assert.Contains("3rd {whiteText}", screen);
+		Assert.Contains("1.   Christopher..\n2.   P2          \n3.   Alice       \n", screen);
+		Assert.Contains(" 0'01''.00\n 0'02''.00\n 0'02''.99\n", screen);
+		Assert.Contains("1.   P2          \n2.   Alice       \n", Run("click 122 254", "frames 2")); // friends only
+		Assert.Contains("GetHighScoreForLeaderboardID(117443, 1, True)", OpenFeint.Calls);
+		Assert.Contains("Oops, Retrival failed", Run("network none", "click >", "frames 2"));
 	}
 
 	[Fact]
@@ -213,19 +220,23 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void J16_IncomingChallengeLoadsTheLevelWithTheChallengeLine()
+	public void J16_J28_J29_J34_ChallengeSentToAFriend_StartedFromTheIcon_RacedAndWon()
 	{
-		StartMenu();
-		PlayerPrefs.SetInt("IncomingChallengeWorld", 3);
-		PlayerPrefs.SetInt("IncomingChallengeLevel", 2);
-		PlayerPrefs.SetString("IncomingChallengeUser", "Ann");
-		PlayerPrefs.SetString("IncomingChallengeTime", "0'55''.10");
-		Get<GameController>("GameControllerObj").MyChallengeHandler(new OpenFeint.ChallengeDefinition());
-		string screen = Run("frames 1");
-		Assert.Contains("scene DummyScene", screen);
-		Assert.Contains("Texture [0,0 480x320] <challenge>", screen);
-		Assert.Contains("The Dragon-East Time to beat: 0'55''.10", screen);
-		Assert.Equal("Ann", GameController.ChallengeSender);
+		Start("DummyScene");
+		Race(100, "login Bob Ann");
+		Run("click CHALLENGE FRIEND", "frames 2", "click MAIN MENU", "frames 2");
+		Assert.Contains("DisplaySendChallengeModalWithPlayerPrefs(YOUR_OPENFEINT_CHALLENGE_ID, Finish Symmetry in less than 0'01''.99, [ChallengeScore, ChallengeTime, ChallengeWorld, ChallengeLevel, ChallengeUser])", OpenFeint.Calls);
+		Assert.Contains("Label [284,274 25x32] 1 {whiteText}", Run("login Ann Bob", "frames 60"));
+		string loading = Run("click 287 300", "frames 1");
+		Assert.Contains("scene DummyScene", loading);
+		Assert.Contains("Texture [0,0 480x320] <challenge>", loading);
+		Assert.Contains("Symmetry-South Time to beat: 0'01''.99", loading);
+		Assert.Equal(("Bob", 0, 1), (GameController.ChallengeSender, GameController.ActualWorld, GameController.ActualLevel));
+		Run("frames 1", "tap2", "frames 151");
+		Assert.Contains("GUIText GUIfps: Bob vs Ann time to beat: 0'01''.99", Run("hit floor", "frames 50"));
+		Run("enter EndLevel", "frames 200");
+		Assert.Contains("SubmitChallengeResult(eChallengeResult_Complete, You have beaten Bob on Symmetry with  0'01''.00)", OpenFeint.Calls);
+		Assert.False(GameController.ChallengeActive);
 	}
 
 	[Fact]
