@@ -100,12 +100,14 @@ namespace UnityEngine
 			enabled = true;
 		}
 
-		internal static void BeginFrame()
+		// Starts an OnGUI pass; true when it is the pass of a posted click.
+		internal static bool BeginFrame()
 		{
 			drawing = new List<GUIDrawn>();
 			origins.Clear();
 			clickNow = click;
 			click = null;
+			return clickNow.HasValue;
 		}
 
 		internal static void EndFrame()

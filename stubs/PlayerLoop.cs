@@ -113,10 +113,19 @@ namespace UnityEngine
 			{
 				b.Message("LateUpdate");
 			}
-			GUI.BeginFrame();
+			// OnGUI runs for the frame's input event and again to repaint, so what a click starts is drawn.
+			bool clicked = GUI.BeginFrame();
 			foreach (Behaviour b in Running().Where(b => b.started))
 			{
 				b.Message("OnGUI");
+			}
+			if (clicked)
+			{
+				GUI.BeginFrame();
+				foreach (Behaviour b in Running().Where(b => b.started))
+				{
+					b.Message("OnGUI");
+				}
 			}
 			GUI.EndFrame();
 			Input.EndFrame();

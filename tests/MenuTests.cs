@@ -120,7 +120,7 @@ public class MenuTests : GameTest
 		Assert.DoesNotContain("CHOOSE", screen);
 		Run("click 208 68", "frames 2");
 		Assert.Contains("LaunchDashboardWithLeaderboardID(116823)", OpenFeint.Calls);
-		Run("click PLAY", "frames 1");
+		Assert.Contains("Texture [0,0 480x320] <Loading0", Run("click PLAY", "frames 1"));
 		Assert.Equal("DummyScene", Application.loadedLevelName);
 		Assert.Equal(1, GameController.ActualLevel);
 		Assert.Equal(3, GameController.ActualWorld);
