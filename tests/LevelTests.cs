@@ -33,10 +33,11 @@ public class LevelTests : GameTest
 	public void J19_LevelStart_RefillBallModelIntroWindowReadyGoThenPlayFromSpawn()
 	{
 		GameController.PhysMat = 3;
-		GameController.HydrogenLeft = 40;
+		GameController.HydrogenLeft = 80;
+		GameController.TotalHydrogen = 50;
 		Level();
 		Assert.Contains("Label [60,282 360x40] South - Symmetry", Run("frames 60"));
-		Assert.Equal((100, 4940, 100), (GameController.HydrogenLeft, GameController.TotalHydrogen, PlayerPrefs.GetInt("NumSvL")));
+		Assert.Equal((100, 30, 100), (GameController.HydrogenLeft, GameController.TotalHydrogen, PlayerPrefs.GetInt("NumSvL")));
 		Assert.Null(GameObject.Find("Grey_color"));
 		Assert.False(GameObject.Find("playerobj").renderer.enabled);
 		Assert.Equal((0.6f, "Tennis ball", 0.5f), (Get<SphereCollider>("Player").radius, Get<SphereCollider>("Player").material.name, Get<SphereCollider>("Player").material.bouncyness));

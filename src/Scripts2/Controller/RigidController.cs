@@ -114,7 +114,7 @@ public class RigidController : MonoBehaviour
 		GameController.challengeLaunched = true;
 		if (GameController.hAutoRefill == 1)
 		{
-			if (GameController.TotalHydrogen > GameController.hTankCapacity)
+			if (GameController.TotalHydrogen > checked(GameController.hTankCapacity - GameController.HydrogenLeft))
 			{
 				int refill = checked(GameController.hTankCapacity - GameController.HydrogenLeft);
 				GameController.TotalHydrogen = checked(GameController.TotalHydrogen - refill);
