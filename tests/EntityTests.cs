@@ -39,8 +39,8 @@ public class EntityTests : GameTest
 	[Fact]
 	public void J37_TimeBonusMovesTheTimerStartShowsItsCopy_HealthPickup_BothGo()
 	{
-		Start("DummyScene");
-		Run("frames 1552", "hit floor");
+		Play();
+		Run("frames 500");
 		float start = GUITimer.startTime;
 		string screen = Run("enter timebonus5", "frames 1");
 		Assert.Equal(start + 5f, GUITimer.startTime, 3);

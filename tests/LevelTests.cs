@@ -293,14 +293,15 @@ public class LevelTests : GameTest
 	[Fact]
 	public void J32_RaceTimer_TextFadeInFadeOutAndTimeBonus()
 	{
-		Level();
+		Start("DummyMenu");
+		Run("frames 60", "click NEW GAME", "frames 60", "click SOUTH", "frames 60", "click PLAY", "frames 2");
 		ToPlay();
 		Assert.Equal(149f, Get<GUIText>("GUItime").pixelOffset.y);
 		Assert.Matches("GUIText GUItime: 0'0[34]''\\.\\d\\d", Run("hit floor", "frames 200"));
 		Assert.Equal(4f, GUITimer.playTime, 2);
 		Run("frames 5");
 		Assert.Equal((1f, false), (Get<GUIText>("GUItime").material.color.a, GUITimer.fadeIn));
-		Run("call Player GiveTime 1", "frames 1");
+		Run("call Player GiveTime 5", "call Player GiveTime 1", "frames 1"); // 5 s is more than the race has run
 		Assert.Equal(3.12f, GUITimer.playTime, 2);
 		Run("call GUItime Fade", "frames 201");
 		Assert.Equal((0f, false), (Get<GUIText>("GUItime").material.color.a, GUITimer.fadeOut));

@@ -123,7 +123,7 @@ public class ThirdPersonStatus : MonoBehaviour
 	public void GiveTime(int amount)
 	{
 		theGUItimer = (GUITimer)GameObject.Find("GUItime").GetComponent(typeof(GUITimer));
-		if (GUITimer.startTime > amount * 1f)
+		if (GUITimer.playTime > amount * 1f)
 		{
 			GUITimer.startTime += amount * 1f;
 		}
