@@ -119,9 +119,10 @@ namespace MadOBall3D.Example
 			dropFloor.layer = DropFloorLayer;
 			dropFloor.GetComponent<BoxCollider>().size = new Vector3(6f, 1f, 6f);
 
-			// J49 police and siren, hammer, traffic
-			GameObject police = Make("police", new Vector3(130f, 0.5f, 40f), typeof(PoliceObject));
-			Make("siren", new Vector3(130f, 5f, 40f), typeof(SirenaRotator)).GetComponent<SirenaRotator>().thePula = police.transform;
+			// J49 police and siren (on its free pula beside the car), hammer, traffic
+			Make("police", new Vector3(130f, 0.5f, 40f), typeof(PoliceObject));
+			GameObject pula = Make("pula", new Vector3(132f, 0.5f, 40f), typeof(BoxCollider), typeof(Rigidbody));
+			Make("siren", new Vector3(130f, 5f, 40f), typeof(SirenaRotator)).GetComponent<SirenaRotator>().thePula = pula.transform;
 			Make("hammer", new Vector3(135f, 1f, 40f), typeof(Rigidbody), typeof(Hammerover)).rigidbody.mass = 100f;
 			Make("traffic", new Vector3(140f, 0f, 40f), typeof(trafficManager));
 			GameObject trafficAnim = Make("trafficAnim", new Vector3(150f, 0f, 40f), typeof(Animation), typeof(trafficAnimMan));

@@ -262,7 +262,7 @@ public class EntityTests : GameTest
 	}
 
 	[Fact]
-	public void J49_TrafficCarsLoopInTheirLanes_AnimationLoops_HammerPushed_SirenBackOnThePoliceCar()
+	public void J49_TrafficCarsLoopInTheirLanes_AnimationLoops_HammerPushed_SirenTurnsOnItsPula()
 	{
 		Start("DummyScene");
 		GameObject[] cars = PlayerLoop.Objects.Where(go => go.name == "CarBlue(Clone)").ToArray();
@@ -276,9 +276,8 @@ public class EntityTests : GameTest
 		Assert.InRange(take.time, 3.5f, 4.5f);
 		Assert.Equal(100000f / 100f * Time.fixedDeltaTime, Get<Rigidbody>("hammer").velocity.x);
 		Assert.True(Get<Rigidbody>("police").isKinematic);
-		Assert.Equal(new Vector3(130f, 5f, 40f), Pos("siren"));
-		Run("enter FalloutDeath");
-		Assert.Equal(Pos("police") + new Vector3(0f, 0.33f, 0f), Pos("siren"));
+		Assert.Equal(Pos("pula") + new Vector3(0f, 0.33f, 0f), Pos("siren"));
+		Assert.NotEqual(Quaternion.identity, GameObject.Find("siren").transform.rotation);
 	}
 
 	[Fact]
