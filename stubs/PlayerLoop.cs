@@ -114,14 +114,13 @@ namespace UnityEngine
 				b.Message("LateUpdate");
 			}
 			// OnGUI runs for the frame's input event and again to repaint, so what a click starts is drawn.
-			bool clicked = GUI.BeginFrame();
-			foreach (Behaviour b in Running().Where(b => b.started))
+			int passes = GUI.BeginFrame() ? 2 : 1;
+			for (int pass = 1; pass <= passes; pass++)
 			{
-				b.Message("OnGUI");
-			}
-			if (clicked)
-			{
-				GUI.BeginFrame();
+				if (pass == 2)
+				{
+					GUI.BeginFrame();
+				}
 				foreach (Behaviour b in Running().Where(b => b.started))
 				{
 					b.Message("OnGUI");

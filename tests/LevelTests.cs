@@ -32,9 +32,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void J19_LevelStart_RefillBallModelIntroWindowReadyGoThenPlayFromSpawn()
 	{
-		GameController.PhysMat = 3;
-		GameController.HydrogenLeft = 80;
-		GameController.TotalHydrogen = 50;
+		File.WriteAllLines(PrefsFile, new[] { "FirstLaunch\ti\t1", "PhysMat\ti\t3", "NumSvL\ti\t80", "NumTvL\ti\t50" }); // a reserve of 50, room for 20
 		Level();
 		Assert.Contains("Label [60,282 360x40] South - Symmetry", Run("frames 60"));
 		Assert.Equal((100, 30, 100), (GameController.HydrogenLeft, GameController.TotalHydrogen, PlayerPrefs.GetInt("NumSvL")));
