@@ -62,13 +62,21 @@ public abstract class GameTest : IDisposable
 		return Output.ToString();
 	}
 
-	// A race on the track the level scene was started at: the commands before the intro (a log-in), two fingers skip
-	// it, the ball lands, rolls for the given frames and reaches the finish; returns the end screen.
-	protected string Race(int frames, params string[] before)
+	// In a level scene, after the commands before the intro (a log-in): two fingers skip the intro, READY at once, GO,
+	// then the ball plays from the spawn point (frame 151) and the HUD scripts run (frame 152).
+	protected string ToPlay(params string[] before)
 	{
 		Run("frames 1");
 		Run(before);
-		return Run("tap2", "frames 151", "hit floor", "frames " + frames, "enter EndLevel", "frames 200");
+		return Run("tap2", "frames 151");
+	}
+
+	// A race on the track the level scene was started at: the ball lands, rolls for the given frames and reaches the
+	// finish; returns the end screen.
+	protected string Race(int frames, params string[] before)
+	{
+		ToPlay(before);
+		return Run("hit floor", "frames " + frames, "enter EndLevel", "frames 200");
 	}
 
 	protected string Screen()

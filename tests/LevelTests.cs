@@ -15,15 +15,6 @@ public class LevelTests : GameTest
 		Start(scene, width, height);
 	}
 
-	// Skips the intro with two fingers: READY at once, GO, then the ball plays from the spawn point (frame 151) and the
-	// HUD scripts run (frame 152).
-	string ToPlay(params string[] before)
-	{
-		Run("frames 1");
-		Run(before);
-		return Run("tap2", "frames 151");
-	}
-
 	// Calibrates flat (a tap top-right), then holds the device tilted.
 	const string Calibrate = "tilt 0 0 -1", TapCalibrate = "tap 450 20";
 

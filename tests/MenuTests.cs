@@ -232,7 +232,7 @@ public class MenuTests : GameTest
 		Assert.Contains("Texture [0,0 480x320] <challenge>", loading);
 		Assert.Contains("Symmetry-South Time to beat: 0'01''.99", loading);
 		Assert.Equal(("Bob", 0, 1), (GameController.ChallengeSender, GameController.ActualWorld, GameController.ActualLevel));
-		Run("frames 1", "tap2", "frames 151");
+		ToPlay();
 		Assert.Contains("GUIText GUIfps: Bob vs Ann time to beat: 0'01''.99", Run("hit floor", "frames 50"));
 		Run("enter EndLevel", "frames 200");
 		Assert.Contains("SubmitChallengeResult(eChallengeResult_Complete, You have beaten Bob on Symmetry with  0'01''.00)", OpenFeint.Calls);
