@@ -96,13 +96,16 @@ namespace MadOBall3D.Example
 						Click(rest, n);
 						return true;
 					case "tap":
+						Expect(n, 2);
 						frameInputs.Enqueue(() => Touch(At(n[0], n[1], iPhoneTouchPhase.Began)));
 						frameInputs.Enqueue(() => Touch(At(n[0], n[1], iPhoneTouchPhase.Ended)));
 						return true;
 					case "hold":
+						Expect(n, 2);
 						frameInputs.Enqueue(() => Touch(At(n[0], n[1], iPhoneTouchPhase.Began)));
 						return true;
 					case "drag":
+						Expect(n, 4);
 						frameInputs.Enqueue(() => Touch(At(n[0], n[1], iPhoneTouchPhase.Began)));
 						frameInputs.Enqueue(() =>
 						{
@@ -153,6 +156,15 @@ namespace MadOBall3D.Example
 			{
 				output.WriteLine("missing numbers: " + line.Trim());
 				return true;
+			}
+		}
+
+		// Touches read their numbers in the frame they run: a command short of numbers is refused when it is typed.
+		static void Expect(float[] n, int count)
+		{
+			if (n.Length < count)
+			{
+				throw new IndexOutOfRangeException();
 			}
 		}
 

@@ -20,7 +20,7 @@ public class GameControllerTests : GameTest
 		GameController gc = Launch(960, 640);
 		Assert.Equal(1, PlayerPrefs.GetInt("FirstLaunch"));
 		Assert.Equal((30f, 20f, 20f, 0.5f, 0.25f), (PlayerPrefs.GetFloat("Sensit"), PlayerPrefs.GetFloat("CamSensi"), PlayerPrefs.GetFloat("BallMass"), PlayerPrefs.GetFloat("SoundLevel"), PlayerPrefs.GetFloat("MusicLevel")));
-		Assert.Equal((1, 100, 5000, 5, 100, 1, 0), (PlayerPrefs.GetInt("CameraTiltBolInt"), PlayerPrefs.GetInt("NumSvL"), PlayerPrefs.GetInt("NumTvL"), PlayerPrefs.GetInt("NumFaL"), PlayerPrefs.GetInt("Sfxtc"), PlayerPrefs.GetInt("hAR"), PlayerPrefs.GetInt("unlocked_East")));
+		Assert.Equal((1, 100, 5000, 25, 100, 1, 0), (PlayerPrefs.GetInt("CameraTiltBolInt"), PlayerPrefs.GetInt("NumSvL"), PlayerPrefs.GetInt("NumTvL"), PlayerPrefs.GetInt("NumFaL"), PlayerPrefs.GetInt("Sfxtc"), PlayerPrefs.GetInt("hAR"), PlayerPrefs.GetInt("unlocked_East")));
 		Assert.Equal((true, false, 2f, 2f, -17), (GameController.fourthGen, GameController.oniPad, gc.multipw, gc.multiph, GameController.loginOffset));
 		Assert.All(GameController.titleShopItems, t => Assert.Equal("Network not reachable", t));
 		Assert.Equal(("NA", "Network not reachable"), (GameController.priceShopItems[9], PlayerPrefs.GetString("Item9Title")));
@@ -99,8 +99,8 @@ public class GameControllerTests : GameTest
 		Assert.Equal("0'4''.50", gc.ConvertScore2Time("9550", 10000));
 		Assert.Equal("1'16''.55", gc.ConvertScore2Time("2345", 10000));
 		Assert.Equal("2'16''.55", gc.ConvertScore2Time("2345", 20000));
-		Assert.Equal("12'35''.5", gc.ConvertScore2Time("1000", 124505));
-		Assert.Equal("1'5''.7", gc.ConvertScore2Time("12493", 23000)); // 1'05''.07 against 2'30''.00: no leading zeros
+		Assert.Equal("12'35''.05", gc.ConvertScore2Time("1000", 124505));
+		Assert.Equal("1'5''.07", gc.ConvertScore2Time("12493", 23000)); // 1'05''.07 against 2'30''.00: hundredths padded, seconds not
 	}
 
 	[Fact]

@@ -206,6 +206,9 @@ public class MenuTests : GameTest
 		Assert.Contains("RestorePurchase()", OpenFeint.Calls);
 		Assert.Contains("NEW GAME", Run("click BACK", "frames 2"));
 		Assert.Equal(0, PlayerPrefs.GetInt("hAR", -1));
+		StartMenu("FirstLaunch\ti\t1", "NumSvL\ti\t80", "NumTvL\ti\t50"); // manual refill: room for 20 of the 50 in the deposit
+		Run("click SHOP", "frames 2", "click 70 223", "frames 2");
+		Assert.Equal((100, 30), (GameController.HydrogenLeft, GameController.TotalHydrogen));
 	}
 
 	[Fact]

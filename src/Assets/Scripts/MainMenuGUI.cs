@@ -80,6 +80,7 @@ public class MainMenuGUI : MonoBehaviour {
 	int rankTimeout = 0;
 	bool hasStartedNewsDownload = false;
 	WWW www;
+	WWW imgWWW;
 	Vector2 size1 = new Vector2((float) 1 / 8, (float) 1 / 1);  //col-row
 	Vector2 size2 = new Vector2((float) 1 / 8, (float) 1 / 1);  //col-row
 	float uIndex = 0;
@@ -1110,18 +1111,18 @@ public class MainMenuGUI : MonoBehaviour {
 				}
 				if (GameController.UserImageUrl != string.Empty && !GameController.hasStartedImgDownload)
 				{
-					www = new WWW(GameController.UserImageUrl);
+					imgWWW = new WWW(GameController.UserImageUrl);
 					GameController.hasStartedImgDownload = true;
 				}
-				if(www != null) { 		
-					if( www.isDone ) {
-						if (www.error != null)
+				if(imgWWW != null) { 		
+					if( imgWWW.isDone ) {
+						if (imgWWW.error != null)
 						{
 						OFplayerimage =(Texture2D) Resources.Load("DefaultSelf");
-						Debug.Log(www.error);
+						Debug.Log(imgWWW.error);
 						}
-						else www.LoadImageIntoTexture(OFplayerimage);
-						www = null;
+						else imgWWW.LoadImageIntoTexture(OFplayerimage);
+						imgWWW = null;
 					}	
 				}
 				screenRect = GUI.Window(0, screenRect, LogInTab, string.Empty, winLoginStyle);
@@ -2226,7 +2227,7 @@ else hAutoRefill = GUI.Toggle(new Rect(25, 140 * o_script.multiph, 78, 24), hAut
 	if(GUI.Button (new Rect(20 * o_script.multipw,203 * o_script.multiph,100 * o_script.multipw,40 * o_script.multiph), string.Empty, hotAreaStyle)) 
 	{
 			MainCam.audio.PlayOneShot( shopBase.audio.clip);
-		if (GameController.TotalHydrogen > GameController.hTankCapacity)
+		if (GameController.TotalHydrogen > GameController.hTankCapacity - GameController.HydrogenLeft)
 		{
 			int amount = GameController.hTankCapacity - GameController.HydrogenLeft;
 			GameController.TotalHydrogen -= amount;
@@ -2393,6 +2394,7 @@ if(GUI.Button (new Rect(360 * o_script.multipw, 270 * o_script.multiph, 100 * o_
                 OpenFeint.LaunchDashboard();
             }
             if (GUI.Button(new Rect(257 * o_script.multipw,1 * o_script.multiph,60 + ipadbutoff * 1.2f,45 + ipadbutoff), string.Empty,hotAreaStyle)) {
+				OpenFeint.OnStartedChallenge -= o_script.MyChallengeHandler;
 				if(GameController.OFLoggedIn && GameController.OFHasFriends) OpenFeint.OnStartedChallenge += o_script.MyChallengeHandler;
 				if(!MainCam.audio.isPlaying)MainCam.audio.PlayOneShot(GUIHBoost.audio.clip);
                 OpenFeint.LaunchDashboard(OpenFeint.eDashboardPage.Challenges);

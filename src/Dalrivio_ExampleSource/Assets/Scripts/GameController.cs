@@ -214,7 +214,7 @@ public class GameController : MonoBehaviour
 			PlayerPrefs.SetInt("hAR", 1);
 			PlayerPrefs.SetInt("NumSvL", 100);
 			PlayerPrefs.SetInt("NumDsL", 5);
-			PlayerPrefs.SetInt("NumFaL", 5);
+			PlayerPrefs.SetInt("NumFaL", 25);
 			PlayerPrefs.SetInt("NumTvL", 5000);
 			PlayerPrefs.SetInt("Sfxtc", 100);
 		}
@@ -355,6 +355,8 @@ public class GameController : MonoBehaviour
 		TotPendingFriends = OpenFeint.numberOfPendingFriendsAtLogin;
 		UserImageUrl = string.Empty;
 		UserImageUrl = OpenFeint.getUserImageUrl;
+		OpenFeint.OnHighscoreResultReceived -= MyScoresResultHandler;
+		OpenFeint.OnHighscoreRetrievalFailed -= MyScoresFailedHandler;
 		OpenFeint.OnHighscoreResultReceived += MyScoresResultHandler;
 		OpenFeint.OnHighscoreRetrievalFailed += MyScoresFailedHandler;
 		OpenFeint.GetHighScoresForLoggedInUserWithPageSize("106664", 0);
@@ -379,6 +381,8 @@ public class GameController : MonoBehaviour
 		TotUnviewedChallenges = OpenFeint.numberOfUnviewedChallengesAtLogin;
 		TotUnviewedMessages = OpenFeint.numberOfUnviewedMessagesAtLogin;
 		TotPendingFriends = OpenFeint.numberOfPendingFriendsAtLogin;
+		OpenFeint.OnHighscoreResultReceived -= MyScoresResultHandler;
+		OpenFeint.OnHighscoreRetrievalFailed -= MyScoresFailedHandler;
 		OpenFeint.OnHighscoreResultReceived += MyScoresResultHandler;
 		OpenFeint.OnHighscoreRetrievalFailed += MyScoresFailedHandler;
 		OpenFeint.GetHighScoresForLoggedInUserWithPageSize("106664", 0);
@@ -463,7 +467,7 @@ public class GameController : MonoBehaviour
 			hundredths = int.Parse(digits.Substring(4, 2));
 			break;
 		}
-		result = minutes + "'" + seconds + "''." + hundredths;
+		result = minutes + "'" + seconds + "''." + hundredths.ToString("00");
 		return result;
 	}
 

@@ -14,6 +14,7 @@ public class BallChooser : MonoBehaviour
     private float oldBallMass;
     private int OldPhysMat = 0;
     private int mouseXdelta;
+    private float mouseXpressed;
     private bool hasLoadStarted;
     private bool isLoading_gone;
 
@@ -129,9 +130,9 @@ public class BallChooser : MonoBehaviour
             menuobj.transform.localScale = veloc9z;
 
             int ass9 = 180;
-            Quaternion rot9 = menuobj.transform.rotation;
+            Vector3 rot9 = menuobj.transform.eulerAngles;
             rot9.y = ass9;
-            menuobj.transform.rotation = rot9;
+            menuobj.transform.eulerAngles = rot9;
 
             int assX = 0;
             Quaternion rotX = menuobj.transform.rotation;
@@ -206,9 +207,9 @@ public class BallChooser : MonoBehaviour
              menuobj.transform.localScale = veloc9z;
 
              int ass99 = 180;
-             Quaternion rot99 = menuobj.transform.rotation;
+             Vector3 rot99 = menuobj.transform.eulerAngles;
              rot99.y = ass99;
-             menuobj.transform.rotation = rot99;
+             menuobj.transform.eulerAngles = rot99;
 
              int assX = 0;
              Quaternion rotX = menuobj.transform.rotation;
@@ -316,7 +317,7 @@ public class BallChooser : MonoBehaviour
 		            float t = (Time.time - timeTouchPhaseEnded) / inertiaDuration;
 		            float frameVelocity = Mathf.Lerp(HscrollVelocity, 0, t);
 		            HscrollPositionX += frameVelocity * Time.deltaTime;
-		            if (t >= inertiaDuration) HscrollVelocity = 0.0f;
+		            if (t >= 1.0f) HscrollVelocity = 0.0f;
 		        }
 
 		        return;
@@ -412,7 +413,9 @@ public class BallChooser : MonoBehaviour
         }
         else {
 
-            mouseXdelta = (int)((Input.mousePosition.x - mouseXdelta) / 90);
+            if (Input.GetMouseButtonDown(0))
+                mouseXpressed = Input.mousePosition.x;
+            mouseXdelta = (int)((Input.mousePosition.x - mouseXpressed) / 90);
 
             if (Input.GetMouseButton(0))
                 if (Input.mousePosition.y > 100 * o_script.multiph)
@@ -759,7 +762,7 @@ public class BallChooser : MonoBehaviour
 
         if (plt.rigidbody.angularVelocity == Vector3.zero && plt.rigidbody.velocity == Vector3.zero)
 	        plt.rigidbody.AddForce(0, 10, 0);
-	    if (pls.rigidbody.angularVelocity == Vector3.zero && plt.rigidbody.velocity == Vector3.zero)
+	    if (pls.rigidbody.angularVelocity == Vector3.zero && pls.rigidbody.velocity == Vector3.zero)
 	        pls.rigidbody.AddForce(0, GameController.BallMass / 2, 0);
 
 	}
@@ -836,7 +839,7 @@ public class BallChooser : MonoBehaviour
 
             pinscol = (SphereCollider)pls.GetComponent(typeof(SphereCollider));
             pinscol.radius = 3;
-            GameController.BallMass = 15;
+            GameController.BallMass = 20;
             pls.rigidbody.mass = GameController.BallMass;
             pls.collider.material = PM[GameController.PhysMat];
             BallsPlate.transform.localEulerAngles = new Vector3(10, 180, 0);
@@ -873,7 +876,7 @@ public class BallChooser : MonoBehaviour
             pls.rigidbody.useGravity = true;
             plso.transform.localScale = new Vector3(0.75f, 0.75f, 0.75f);
 
-            GameController.BallMass = 10;
+            GameController.BallMass = 15;
 
             pinscol = (SphereCollider)pls.GetComponent(typeof(SphereCollider));
             pinscol.radius = 3.25f;
@@ -917,7 +920,7 @@ public class BallChooser : MonoBehaviour
             pls.rigidbody.isKinematic = false;
             pls.rigidbody.useGravity = true;
             plso.transform.localScale = new Vector3(1, 1, 1);
-            GameController.BallMass = 5;
+            GameController.BallMass = 10;
             pls.rigidbody.mass = GameController.BallMass;
             pls.collider.material = PM[GameController.PhysMat];
             BallsPlate.transform.localEulerAngles = new Vector3(0, 270, 10);
@@ -975,7 +978,7 @@ public class BallChooser : MonoBehaviour
             plso.transform.localScale = new Vector3(1.25f, 1.25f, 1.25f);
             pinscol = (SphereCollider)pls.GetComponent(typeof(SphereCollider));
             pinscol.radius = 4.5f;
-            GameController.BallMass = 40;
+            GameController.BallMass = 30;
             pls.rigidbody.mass = GameController.BallMass;
             pls.collider.material = PM[GameController.PhysMat];
             BallsPlate.transform.localEulerAngles = new Vector3(-7, 45, -7);
@@ -1008,7 +1011,7 @@ public class BallChooser : MonoBehaviour
             pls.rigidbody.isKinematic = false;
             pls.rigidbody.useGravity = true;
             plso.transform.localScale = new Vector3(1.45f, 1.45f, 1.45f);
-            GameController.BallMass = 2;
+            GameController.BallMass = 5;
 
             pinscol = (SphereCollider)pls.GetComponent(typeof(SphereCollider));
             pinscol.radius = 4.75f;
@@ -1045,10 +1048,10 @@ public class BallChooser : MonoBehaviour
             pls.rigidbody.isKinematic = false;
             pls.rigidbody.useGravity = true;
             plso.transform.localScale = new Vector3(1.25f, 1.25f, 1.25f);
-            GameController.BallMass = 30;
+            GameController.BallMass = 25;
 
             pinscol = (SphereCollider)pls.GetComponent(typeof(SphereCollider));
-            pinscol.radius = 4.75f;
+            pinscol.radius = 4.5f;
             pls.rigidbody.mass = GameController.BallMass;
             pls.collider.material = PM[GameController.PhysMat];
 
