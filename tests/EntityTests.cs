@@ -1,6 +1,7 @@
 // Jobs J37-J54: the props, movers, triggers and camera scripts of a level (built by example/LevelEntities.cs into the
 // level scene), met by the ball through the host's trigger and collision events, tilt, touches and frames.
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -73,6 +74,10 @@ public class EntityTests : GameTest
 		Assert.Same(Get<Respawn>("checkpoint3"), Respawn.currentRespawn);
 		Assert.False(second.particleEmitter.emit || second.audio.isPlaying);
 		Assert.Null(GameObject.Find("Main Camera/GUIFcheckpoint"));
+		Run("enter spawnPoint1START", "frames 1"); // back through the start
+		Assert.Same(Get<Respawn>("spawnPoint1START"), Respawn.currentRespawn);
+		Run("tap 20 20", "frames 2", "click RESTART", "frames 2"); // the level again, a while into the game: its animation from the first tile
+		Assert.Equal(new Vector2(0f, 0.9375f), Offset("Main Camera/GUIFcheckpoint"));
 	}
 
 	[Fact]
@@ -269,9 +274,9 @@ public class EntityTests : GameTest
 		Assert.Equal(new[] { 138.2f, 139.4f, 140.6f, 141.8f }, cars.Select(c => (float)Math.Round(c.transform.position.x, 2)));
 		AnimationState take = Get<Animation>("trafficAnim")["Take 001"];
 		(float min, float max)[] ranges = Ranges(300, () => cars[0].transform.position.z, () => cars[3].transform.position.z, () => take.time);
-		Assert.InRange(ranges[0].max, 67f, 67.1f);
+		Assert.InRange(ranges[0].max, 67f, 67.7f); // lane limits 0 and 27, each up to 0.5 further
 		Assert.InRange(cars[0].transform.position.z, 40f, 48f);
-		Assert.InRange(ranges[1].min, 39.7f, 40f);
+		Assert.InRange(ranges[1].min, 39.2f, 40f);
 		Assert.InRange(ranges[2].max, 8.5f, 8.6f);
 		Assert.InRange(take.time, 3.5f, 4.5f);
 		Assert.Equal(100000f / 100f * Time.fixedDeltaTime, Get<Rigidbody>("hammer").velocity.x);
@@ -305,6 +310,10 @@ public class EntityTests : GameTest
 		Assert.Equal(new Vector3(-0.87f, -0.668f, 0.95f), SpecialFollow.hlevelgui.transform.localPosition);
 		Assert.Null(GameObject.Find("aSkybox"));
 		Assert.Equal(Pos("Main Camera"), Pos("bSkybox_ipad(Clone)"));
+		File.WriteAllLines(PrefsFile, new[] { "FirstLaunch\ti\t1", "CameraTiltBolInt\ti\t0" }); // camera tilt off
+		Play();
+		Run("place 5 1.5 5", "enter millCameraZone", "frames 1");
+		Assert.Equal(10f, Pos("Main Camera").x);
 	}
 
 	[Fact]

@@ -199,7 +199,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void J29_EndScreen_NextTrackFromSouth8ToWest1()
+	public void J29_EndScreen_NextTrackFromSouth8ToWest1AndNorth8ToEast1()
 	{
 		Level(0, 8);
 		ToPlay();
@@ -210,6 +210,10 @@ public class LevelTests : GameTest
 		Assert.Equal(("DummyScene", 1, 1), (Application.loadedLevelName, GameController.ActualWorld, GameController.ActualLevel));
 		Assert.Equal("MainCam_Start_West_Level01", RigidController.animationString);
 		Assert.Contains("West - Choices", next);
+		Level(2, 8);
+		ToPlay();
+		Run("hit floor", "frames 50", "enter EndLevel", "frames 200", "click NEXT TRACK", "frames 2");
+		Assert.Equal((3, 1), (GameController.ActualWorld, GameController.ActualLevel));
 	}
 
 	[Fact]

@@ -72,9 +72,12 @@ public class Pickup : MonoBehaviour
 					Debug.Log("fuckoff?");
 				}
 			}
-			guiobj = (GameObject)Instantiate(original, original.transform.position, original.transform.rotation);
-			guitext = (GUITexture)guiobj.GetComponent(typeof(GUITexture));
-			guitext.enabled = true;
+			if (original)
+			{
+				guiobj = (GameObject)Instantiate(original, original.transform.position, original.transform.rotation);
+				guitext = (GUITexture)guiobj.GetComponent(typeof(GUITexture));
+				guitext.enabled = true;
+			}
 			playerStatus.GiveTime(amount);
 		}
 		return true;

@@ -34,10 +34,10 @@ public class Respawn : MonoBehaviour
 
 	public void Awake()
 	{
+		guiObj = GameObject.Find("GUIFcheckpoint");
 		if (this != initialRespawn)
 		{
 			Transform child = transform.Find("spawnCheckVisual");
-			guiObj = GameObject.Find("GUIFcheckpoint");
 			Vector2 mainTextureOffset = new Vector2(1f, 1f);
 			child.renderer.material.SetTextureOffset("_MainTex", mainTextureOffset);
 		}

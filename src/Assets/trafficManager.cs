@@ -12,8 +12,8 @@ public class trafficManager : MonoBehaviour
 	private GameObject[] acar = new GameObject[8];
 	private int[] ldirection = new int[8];
 	private float[] speedstep = new float[8];
-	private int[] xlimitmin = new int[8];
-	private int[] xlimitmax = new int[8];
+	private float[] xlimitmin = new float[8];
+	private float[] xlimitmax = new float[8];
 	private float basespeed = 5f;
 	public int themin = 0;
 	public int thexmax = 27;
@@ -25,8 +25,8 @@ public class trafficManager : MonoBehaviour
 		for (int i = 0; i < 4; i++)
 		{
 			acar[i] = (GameObject) Instantiate(Resources.Load("CarBlue"));
-			xlimitmin[i] = (int)(themin - Random.value * 0.5f);
-			xlimitmax[i] = (int)(thexmax + Random.value * 0.5f);
+			xlimitmin[i] = themin - Random.value * 0.5f;
+			xlimitmax[i] = thexmax + Random.value * 0.5f;
 			speedstep[i] = basespeed + i*2;
 			Vector3 pos;
 			if (trafficDirection == "z")
@@ -193,7 +193,7 @@ public class trafficManager : MonoBehaviour
 					pos.z = transform.position.z + xlimitmin[i];
 					acar[i].transform.position = pos;
 					speedstep[i] = basespeed + Random.value * 8;
-					num = (int) (Random.value * 4);
+					num = (int) (Random.value * 5);
 					switch (num)
 					{
 					case 1:
@@ -229,7 +229,7 @@ public class trafficManager : MonoBehaviour
 				pos.x = transform.position.x + xlimitmin[i];
 				acar[i].transform.position = pos;
 				speedstep[i] = basespeed + i*2 + Random.value * 8;
-				num = (int) (Random.value * 4);
+				num = (int) (Random.value * 5);
 				switch (num)
 				{
 				case 1:

@@ -56,7 +56,7 @@ public class LiftMoverZXtrigger : MonoBehaviour
        	 if(!(this.transform.position.x<limitmin) && !(this.transform.position.x>limitmax))
        	 {
        		Vector3 pos = this.transform.position;
-       		pos.x += RigidController.dir.x * speedstep * Time.fixedDeltaTime;
+       		pos.x += RigidController.dir.x * speedstep * Time.deltaTime;
        		this.transform.position = pos;
        		return;
        	 }
@@ -79,7 +79,7 @@ public class LiftMoverZXtrigger : MonoBehaviour
 	  if(!(this.transform.position.z<limitmin) && !(this.transform.position.z>limitmax))
 	  {
        		Vector3 pos = this.transform.position;
-       		pos.z += RigidController.dir.z * speedstep * Time.fixedDeltaTime;
+       		pos.z += RigidController.dir.z * speedstep * Time.deltaTime;
        		this.transform.position = pos;
        		return;
 	  }

@@ -1052,7 +1052,7 @@ public class RigidController : MonoBehaviour
 							SpecialFollow.altezza = 3f;
 							this.isLoading = true;
 							this.GUILoading.guiTexture.enabled = true;
-							GameController.ActualWorld = 2;
+							GameController.ActualWorld = 3;
 							GameController.ActualLevel = 1;
 							GameController.numScorePage = 1;
 							if (GameController.OFLoggedIn)
@@ -1540,7 +1540,7 @@ public class RigidController : MonoBehaviour
 			if (RigidController.isDrunk > 0)
 			{
 				RigidController.isDrunk = checked(RigidController.isDrunk + 1);
-				if (RigidController.isDrunk == 1)
+				if (RigidController.isDrunk == 2)
 				{
 					if (Application.platform == RuntimePlatform.IPhonePlayer)
 					{
@@ -1550,8 +1550,9 @@ public class RigidController : MonoBehaviour
 				}
 				if (RigidController.isDrunk < 100)
 				{
+					float drunkX = RigidController.dir.x;
 					RigidController.dir.x = RigidController.dir.z * -1f;
-					RigidController.dir.z = RigidController.dir.x * -1f;
+					RigidController.dir.z = drunkX * -1f;
 				}
 				if (RigidController.isDrunk >= 100 && RigidController.isDrunk < 250)
 				{

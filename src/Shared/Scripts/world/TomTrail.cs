@@ -45,6 +45,7 @@ using UnityEngine;
 		public void Start () {
 				points = (Point[])(object)new UnityScript.Lang.Array().ToBuiltin(typeof(Point));
 				lastPosition = transform.position;
+			Destroy(o);
 			o = new GameObject("Trail");
 			o.transform.parent = null;
 			o.transform.position = Vector3.zero;

@@ -8,10 +8,10 @@ using UnityEngine;
      public static float TheTime;
       
      public void Start(){
-     TheTime = Time.time;
+     TheTime = 0f;
      }
      public void Awake(){
-     TheTime = Time.time;
+     TheTime = 0f;
      }
      public void Update(){
      int theFrame;
@@ -21,7 +21,7 @@ using UnityEngine;
 	Vector2 size = new Vector2 (1.0f / uvAnimationTileX, 1.0f / uvAnimationTileY); 
 	int u = theFrame % uvAnimationTileX;
 	int v = theFrame / uvAnimationTileX; 
-	if(u==3 && v==15)
+	if((int)(TheTime * framesPerSecond) >= uvAnimationTileX*uvAnimationTileY - 1)
 	gameObject.active=false;
 	Vector2 offset = new Vector2 (u * size.x, 1.0f - size.y - v * size.y);
 	renderer.sharedMaterial.SetTextureOffset ("_MainTex", offset);

@@ -173,7 +173,7 @@ public class SpecialFollow : MonoBehaviour
 			rim.x = RigidController.dir.x * camSensi;
 			rim.y = RigidController.dir.z * camSensi;
 		}
-		float posx = 0f;
+		float posx = target.position.x;
 		if (cameraTilt != 0)
 		{
 			posx = Mathf.Lerp(target.position.x, target.position.x - rim.x, Time.fixedDeltaTime);
