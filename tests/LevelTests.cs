@@ -211,8 +211,8 @@ public class LevelTests : GameTest
 		Assert.Equal("MainCam_Start_West_Level01", RigidController.animationString);
 		Assert.Contains("West - Choices", next);
 		Level(2, 8);
-		ToPlay();
-		Run("hit floor", "frames 50", "enter EndLevel", "frames 200", "click NEXT TRACK", "frames 2");
+		Race(50);
+		Run("click NEXT TRACK", "frames 2");
 		Assert.Equal((3, 1), (GameController.ActualWorld, GameController.ActualLevel));
 	}
 
