@@ -165,12 +165,12 @@ public class MainMenuGUI : MonoBehaviour {
 		plt = GameObject.Find("Player_tweak");
 		Hdepot = GameObject.Find("Hdepot");
 		Hfuel = GameObject.Find("Hfuel");
-		int pow = (int) (GameController.TotalHydrogen / 100f);
-		float newval = ((float) (0.94f - ((100 - pow) * 0.01f)));
+		int fuelLevel = (int) (GameController.TotalHydrogen / 100f);
+		float newval = 0.94f - ((100 - fuelLevel) * 0.01f);
 		Vector3 vec = Hfuel.transform.localScale;
 		vec.y = newval;
 		Hfuel.transform.localScale = vec;
-		newval = ((float) ( 0- ((100 - pow) * 0.01f )));
+		newval = 0 - ((100 - fuelLevel) * 0.01f);
 		vec = Hfuel.transform.localPosition;
 		vec.y = newval;
 		Hfuel.transform.localPosition = vec;
@@ -309,23 +309,23 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menuobj.transform.position;
 			vec.z = zval;
 			menuobj.transform.position = vec;
-			int xscale = ((int) 480);
+			int xscale = 480;
 			vec = menuobj.transform.localScale;
 			vec.x = xscale;
 			menuobj.transform.localScale = vec;
-			int yscale = ((int) 318);
+			int yscale = 318;
 			vec = menuobj.transform.localScale;
 			vec.y = yscale;
 			menuobj.transform.localScale = vec;
-			int zscale = ((int) 318);
+			int zscale = 318;
 			vec = menuobj.transform.localScale;
 			vec.z = zscale;
 			menuobj.transform.localScale = vec;
-			int yrot = ((int) 180);
+			int yrot = 180;
 			quat = menuobj.transform.rotation;
 			quat.y = yrot;
 			menuobj.transform.rotation = quat;
-			int xrot = ((int) 0);
+			int xrot = 0;
 			quat = menuobj.transform.rotation;
 			quat.x = xrot;
 			menuobj.transform.rotation = quat;
@@ -333,23 +333,23 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menu2obj.transform.position;
 			vec.z = zval2;
 			menu2obj.transform.position = vec;
-			int xscale2 = ((int) 480);
+			int xscale2 = 480;
 			vec = menu2obj.transform.localScale;
 			vec.x = xscale2;
 			menu2obj.transform.localScale = vec;
-			int yscale2 = ((int) 318);
+			int yscale2 = 318;
 			vec = menu2obj.transform.localScale;
 			vec.y = yscale2;
 			menu2obj.transform.localScale = vec;
-			int zscale2 = ((int) 318);
+			int zscale2 = 318;
 			vec = menu2obj.transform.localScale;
 			vec.z = zscale2;
 			menu2obj.transform.localScale = vec;
-			int yrot2 = ((int) 180);
+			int yrot2 = 180;
 			quat = menu2obj.transform.rotation;
 			quat.y = yrot2;
 			menu2obj.transform.rotation = quat;
-			int xrot2 = ((int) 0);
+			int xrot2 = 0;
 			quat = menu2obj.transform.rotation;
 			quat.x = xrot2;
 			menu2obj.transform.rotation = quat;
@@ -358,11 +358,11 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menu3obj.transform.position;
 			vec.z = zval3;
 			menu3obj.transform.position = vec;
-			int valx = ((int) 0);
+			int valx = 0;
 			vec = menu3obj.transform.position;
 			vec.x = valx;
 			menu3obj.transform.position = vec;
-			int valy = ((int) 0);
+			int valy = 0;
 			vec = menu3obj.transform.position;
 			vec.y = valy;
 			menu3obj.transform.position = vec;
@@ -378,11 +378,11 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menu3obj.transform.localScale;
 			vec.z = zscale3;
 			menu3obj.transform.localScale = vec;
-			int yrot3 = ((int) 180);
+			int yrot3 = 180;
 			quat = menu3obj.transform.rotation;
 			quat.y = yrot3;
 			menu3obj.transform.rotation = quat;
-			int xrot3 = ((int) 0);
+			int xrot3 = 0;
 			quat = menu3obj.transform.rotation;
 			quat.x = xrot3;
 			menu3obj.transform.rotation = quat;
@@ -390,7 +390,7 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = LevelChoicePanel.transform.position;
 			vec.y = panely;
 			LevelChoicePanel.transform.position = vec;
-			int panelz = ((int) 1);
+			int panelz = 1;
 			vec = LevelChoicePanel.transform.position;
 			vec.z = panelz;
 			LevelChoicePanel.transform.position = vec;
@@ -418,24 +418,24 @@ public class MainMenuGUI : MonoBehaviour {
 	        red_lock_img = (Texture2D) Resources.Load("lock_button_ipad");
 	        mastered_img = (Texture2D) Resources.Load("mastered1");
 	        ShopPic = (Texture2D) Resources.Load("shopcap_ipad");
-	        int ripby = ((int) -307);
+	        int radarY = -307;
 	        inset = GUIRadar.guiTexture.pixelInset;
-	        inset.y = ripby;
+	        inset.y = radarY;
 	        GUIRadar.guiTexture.pixelInset = inset;
 	        GUIHBoost.guiTexture.texture = (Texture) Resources.Load("boost_ipad");
-	        int xpos = ((int) -390);
+	        int xpos = -390;
 	        inset = GUIHBoost.guiTexture.pixelInset;
 	        inset.x = xpos;
 	        GUIHBoost.guiTexture.pixelInset = inset;
-	        int ypos = ((int) -181);
+	        int ypos = -181;
 	        inset = GUIHBoost.guiTexture.pixelInset;
 	        inset.y = ypos;
 	        GUIHBoost.guiTexture.pixelInset = inset;
-	        int width = ((int) 98);
+	        int width = 98;
 	        inset = GUIHBoost.guiTexture.pixelInset;
 	        inset.width = width;
 	        GUIHBoost.guiTexture.pixelInset = inset;
-	        int height = ((int) 98);
+	        int height = 98;
 	        inset = GUIHBoost.guiTexture.pixelInset;
 	        inset.height = height;
 	        GUIHBoost.guiTexture.pixelInset = inset;
@@ -457,19 +457,19 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = GUIHLevel.transform.localScale;
 			vec.z = scz;
 			GUIHLevel.transform.localScale = vec;
-			int xpos = ((int) -408);
+			int xpos = -408;
 			inset = GUIHBoost.guiTexture.pixelInset;
 			inset.x = xpos;
 			GUIHBoost.guiTexture.pixelInset = inset;
-			int ypos = ((int) -190);
+			int ypos = -190;
 			inset = GUIHBoost.guiTexture.pixelInset;
 			inset.y = ypos;
 			GUIHBoost.guiTexture.pixelInset = inset;
-			int width = ((int) 98);
+			int width = 98;
 			inset = GUIHBoost.guiTexture.pixelInset;
 			inset.width = width;
 			GUIHBoost.guiTexture.pixelInset = inset;
-			int height = ((int) 98);
+			int height = 98;
 			inset = GUIHBoost.guiTexture.pixelInset;
 			inset.height = height;
 			GUIHBoost.guiTexture.pixelInset = inset;
@@ -539,23 +539,23 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menuobj.transform.position;
 			vec.z = zval;
 			menuobj.transform.position = vec;
-			int xscale = ((int) 480);
+			int xscale = 480;
 			vec = menuobj.transform.localScale;
 			vec.x = xscale;
 			menuobj.transform.localScale = vec;
-			int yscale = ((int) 360);
+			int yscale = 360;
 			vec = menuobj.transform.localScale;
 			vec.y = yscale;
 			menuobj.transform.localScale = vec;
-			int zscale = ((int) 360);
+			int zscale = 360;
 			vec = menuobj.transform.localScale;
 			vec.z = zscale;
 			menuobj.transform.localScale = vec;
-			int yrot = ((int) 180);
+			int yrot = 180;
 			quat = menuobj.transform.rotation;
 			quat.y = yrot;
 			menuobj.transform.rotation = quat;
-			int xrot = ((int) 0);
+			int xrot = 0;
 			quat = menuobj.transform.rotation;
 			quat.x = xrot;
 			menuobj.transform.rotation = quat;
@@ -563,23 +563,23 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menu2obj.transform.position;
 			vec.z = zval2;
 			menu2obj.transform.position = vec;
-			int xscale2 = ((int) 480);
+			int xscale2 = 480;
 			vec = menu2obj.transform.localScale;
 			vec.x = xscale2;
 			menu2obj.transform.localScale = vec;
-			int yscale2 = ((int) 360);
+			int yscale2 = 360;
 			vec = menu2obj.transform.localScale;
 			vec.y = yscale2;
 			menu2obj.transform.localScale = vec;
-			int zscale2 = ((int) 360);
+			int zscale2 = 360;
 			vec = menu2obj.transform.localScale;
 			vec.z = zscale2;
 			menu2obj.transform.localScale = vec;
-			int yrot2 = ((int) 180);
+			int yrot2 = 180;
 			quat = menu2obj.transform.rotation;
 			quat.y = yrot2;
 			menu2obj.transform.rotation = quat;
-			int xrot2 = ((int) 0);
+			int xrot2 = 0;
 			quat = menu2obj.transform.rotation;
 			quat.x = xrot2;
 			menu2obj.transform.rotation = quat;
@@ -587,11 +587,11 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menu3obj.transform.position;
 			vec.z = zval3;
 			menu3obj.transform.position = vec;
-			int valx = ((int) 0);
+			int valx = 0;
 			vec = menu3obj.transform.position;
 			vec.x = valx;
 			menu3obj.transform.position = vec;
-			int valy = ((int) 0);
+			int valy = 0;
 			vec = menu3obj.transform.position;
 			vec.y = valy;
 			menu3obj.transform.position = vec;
@@ -607,11 +607,11 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = menu3obj.transform.localScale;
 			vec.z = zscale3;
 			menu3obj.transform.localScale = vec;
-			int yrot3 = ((int) 180);
+			int yrot3 = 180;
 			quat = menu3obj.transform.rotation;
 			quat.y = yrot3;
 			menu3obj.transform.rotation = quat;
-			int xrot3 = ((int) 0);
+			int xrot3 = 0;
 			quat = menu3obj.transform.rotation;
 			quat.x = xrot3;
 			menu3obj.transform.rotation = quat;
@@ -631,9 +631,9 @@ public class MainMenuGUI : MonoBehaviour {
 			vec = LevelChoicePanel.transform.localScale;
 			vec.x = panelxs;
 			LevelChoicePanel.transform.localScale = vec;
-			float negy = ((float) 2.7);
+			float rankLoadingY = ((float) 2.7);
 			vec = GUIRankloading.transform.position;
-			vec.y = negy;
+			vec.y = rankLoadingY;
 			GUIRankloading.transform.position = vec;
 			if (PlayerPrefs.GetInt("com.AlexRivera.MadOBall3D.UnlockMarbles") == 0 || Application.isEditor)
 			{
@@ -715,18 +715,18 @@ public class MainMenuGUI : MonoBehaviour {
 		if (isLoading) {
 			float pos;
 			Vector3 panelPos;
-			if (actualScreen < 4) pos = 			((float) (actualScreen * tiltAngle));
-			else pos = 			((float) ((actualScreen - 4) * tiltAngle));
+			if (actualScreen < 4) pos = 			actualScreen * tiltAngle;
+			else pos = 			(actualScreen - 4) * tiltAngle;
 			if (actualScreen == 8) pos = 0;
-			object newRot = Quaternion.Euler(pos, 180, 0);
-			int newVal = 		((int) 20);
+			Quaternion newRot = Quaternion.Euler(pos, 180, 0);
+			int newVal = 		20;
 			panelPos = LevelChoicePanel.transform.position;
 			panelPos.x = newVal;
 			LevelChoicePanel.transform.position = panelPos;
 			isLoading = false;
 			if (	oldScreen > 4 && oldScreen < 10)
 			{
-				int newVal1 = 				((int) 20);
+				int newVal1 = 				20;
 				panelPos = LevelChoicePanel.transform.position;
 				panelPos.x = newVal1;
 				LevelChoicePanel.transform.position = panelPos;
@@ -735,7 +735,7 @@ public class MainMenuGUI : MonoBehaviour {
 			{
 				if (GameController.oniPad || GameController.fourthGen)
 				{
-					menu2obj.transform.rotation = ((Quaternion) newRot);
+					menu2obj.transform.rotation = newRot;
 					float valx = 1.42f;
 					panelPos = LevelChoicePanel.transform.position;
 					panelPos.x = valx;
@@ -745,7 +745,7 @@ public class MainMenuGUI : MonoBehaviour {
 				}
 				else
 				{
-					menuobj.transform.rotation = ((Quaternion) newRot);
+					menuobj.transform.rotation = newRot;
 					float valx = 1.375f;
 					panelPos = LevelChoicePanel.transform.position;
 					panelPos.x = valx;
@@ -757,14 +757,14 @@ public class MainMenuGUI : MonoBehaviour {
 				LevelChoicePanel.renderer.sharedMaterial.SetTextureOffset ( "_MainTex", uvoffset);
 				LevelChoicePanel.renderer.sharedMaterial.SetTextureScale ( "_MainTex", size2);
 			}
-			else menuobj.transform.rotation = ((Quaternion) newRot);
+			else menuobj.transform.rotation = newRot;
 			if (actualScreen < 5)
 			{
 				if (pos == 180)
 					if (!(menuobj.transform.localEulerAngles.x < 359.05f) && actualScreen == 2)
 					{
 						isLoading = false;
-						menuobj.transform.rotation = ((Quaternion) newRot);
+						menuobj.transform.rotation = newRot;
 						if (actualScreen == 0 || actualScreen == 3)
 						{
 							sciaEmitter.renderer.enabled = true;
@@ -773,7 +773,7 @@ public class MainMenuGUI : MonoBehaviour {
 						}
 						if (	oldScreen > 4 && oldScreen < 10)
 						{
-							int newVal1 = 							((int) 20);
+							int newVal1 = 							20;
 							panelPos = LevelChoicePanel.transform.position;
 							panelPos.x = newVal1;
 							LevelChoicePanel.transform.position = panelPos;
@@ -783,11 +783,11 @@ public class MainMenuGUI : MonoBehaviour {
 					if (!(menuobj.transform.localEulerAngles.x > 270.05f))
 					{
 						isLoading = false;
-						menuobj.transform.rotation = ((Quaternion) newRot);
+						menuobj.transform.rotation = newRot;
 						if (	oldScreen > 4 && oldScreen < 10)
 						{
 							int newVal1 = 
-							((int) 20);
+							20;
 							panelPos = LevelChoicePanel.transform.position;
 							panelPos.x = newVal1;
 							LevelChoicePanel.transform.position = panelPos;
@@ -797,7 +797,7 @@ public class MainMenuGUI : MonoBehaviour {
 					if (!(menuobj.transform.localEulerAngles.x > 0.5f) || !(menuobj.transform.localEulerAngles.x < 359f))
 					{
 						isLoading = false;
-						menuobj.transform.rotation = ((Quaternion) newRot);
+						menuobj.transform.rotation = newRot;
 						if (actualScreen == 0 || actualScreen == 3)
 						{
 							sciaEmitter.renderer.enabled = true;
@@ -806,7 +806,7 @@ public class MainMenuGUI : MonoBehaviour {
 						}
 						if (	oldScreen > 4 && oldScreen < 10)
 						{
-							int newVal1 = 							((int) 20);
+							int newVal1 = 							20;
 							panelPos = LevelChoicePanel.transform.position;
 							panelPos.x = newVal1;
 							LevelChoicePanel.transform.position = panelPos;
@@ -819,11 +819,11 @@ public class MainMenuGUI : MonoBehaviour {
 					if ((!(menuobj.transform.localEulerAngles.x > 0.5f) && !GameController.oniPad && !GameController.fourthGen) || (!(menu2obj.transform.localEulerAngles.x > 0.5f) && GameController.oniPad && GameController.fourthGen))
 					{
 						isLoading = false;
-						if (GameController.oniPad || GameController.fourthGen) menu2obj.transform.rotation = ((Quaternion) newRot);
-						else menuobj.transform.rotation = ((Quaternion) newRot);
+						if (GameController.oniPad || GameController.fourthGen) menu2obj.transform.rotation = newRot;
+						else menuobj.transform.rotation = newRot;
 						if (	oldScreen > 4 && oldScreen < 10)
 						{
-							int newVal1 = 							((int) 20);
+							int newVal1 = 							20;
 							panelPos = LevelChoicePanel.transform.position;
 							panelPos.x = newVal1;
 							LevelChoicePanel.transform.position = panelPos;
@@ -857,11 +857,11 @@ public class MainMenuGUI : MonoBehaviour {
 					if ((!(menuobj.transform.localEulerAngles.x > 0.5f) && !GameController.oniPad && !GameController.fourthGen) || (!(menu2obj.transform.localEulerAngles.x > 0.5f) && GameController.oniPad && GameController.fourthGen))
 					{
 						isLoading = false;
-						if (GameController.oniPad || GameController.fourthGen) menu2obj.transform.rotation = ((Quaternion) newRot);
-						else menuobj.transform.rotation = ((Quaternion) newRot);
+						if (GameController.oniPad || GameController.fourthGen) menu2obj.transform.rotation = newRot;
+						else menuobj.transform.rotation = newRot;
 						if (oldScreen > 4 && oldScreen < 10)
 						{
-							int newVal1 = 							((int) 20);
+							int newVal1 = 							20;
 							panelPos = LevelChoicePanel.transform.position;
 							panelPos.x = newVal1;
 							LevelChoicePanel.transform.position = panelPos;
@@ -913,8 +913,8 @@ public class MainMenuGUI : MonoBehaviour {
 					}
 					else if (touch.phase == iPhoneTouchPhase.Moved) {
 						selected = -1;
-						int location = ScrollingMode;
-						switch (location)
+						int scrollMode = ScrollingMode;
+						switch (scrollMode)
 						{
 							case 1:
 									if (touch.position.x < Screen.width / 2)
@@ -1552,7 +1552,7 @@ if(!MainCam.audio.isPlaying)MainCam.audio.PlayOneShot(DirLight.audio.clip);
 			if (allowSmoothing) GameController.allowSmoothing = 1;
 			else GameController.allowSmoothing = 0;
 			if (allowSmoothing == false) GameController.Smoothing = 20f;
-			float oldc = GameController.MusicLevel;
+			float oldMusicLevel = GameController.MusicLevel;
                         GUI.Label(new Rect(((float) (142 - xvalue)) * o_script.multipw,122 * o_script.multiph + ipadbutoff, 200 * o_script.multipw,24 * o_script.multiph), "Sfx Volume", hotAreaStyle);
 			GameController.SoundLevel = GUI.HorizontalSlider(new Rect(((float) (255) - ipadbutoff * 2) * o_script.multipw - xvalue,126 * o_script.multiph + ipadbutoff, 150 * o_script.multipw, 28 * o_script.multiph), GameController.SoundLevel, 0.0F, 1.0F);
    			GUI.Label(new Rect(((float) (142 - xvalue)) * o_script.multipw,166 * o_script.multiph + ipadbutoff, 200 * o_script.multipw,24 * o_script.multiph), "Music Volume", hotAreaStyle);
@@ -1562,7 +1562,7 @@ if(!MainCam.audio.isPlaying)MainCam.audio.PlayOneShot(DirLight.audio.clip);
 			GameController.Smoothing = GUI.HorizontalSlider(new Rect(((float) (255) - ipadbutoff * 2) * o_script.multipw - xvalue,214 * o_script.multiph + ipadbutoff, 150 * o_script.multipw, 28 * o_script.multiph), GameController.Smoothing, 10.0F, 5.0F); 	
 			GUI.enabled = true;
 			audio.volume = GameController.MusicLevel;
-		if (oldc != GameController.MusicLevel)
+		if (oldMusicLevel != GameController.MusicLevel)
 		if (audio.volume == 0) audio.Stop();
 		else
 		{
@@ -1783,10 +1783,10 @@ if(GUI.Button (new Rect(20 * o_script.multipw,270 * o_script.multiph+ ipadbutoff
 			string trackName = null;
 			trackName = GameController.altName[levelchoosed][GameController.ActualWorld];
 			int targetScore = GameController.pScore[levelchoosed][GameController.ActualWorld];
-			int h = targetScore / 10000;
-			int m = (targetScore - h * 10000) / 100;
-			int s = (targetScore - h * 10000 - m * 100);
-			targetTime = 			h + "\'" + m + "''" + "." + s;
+			int minutes = targetScore / 10000;
+			int seconds = (targetScore - minutes * 10000) / 100;
+			int hundredths = (targetScore - minutes * 10000 - seconds * 100);
+			targetTime = 			minutes + "\'" + seconds + "''" + "." + hundredths;
 			string unlockedKey = null;
 			string timeKey = null;
 			if (GameController.OFLoggedIn) 
@@ -2200,11 +2200,11 @@ else{
 					
 					if (GameController.TotalHydrogen > 0)
 					{
-								float newval = ((float) (0.94f - ((100 - percent) * 0.01f)));
+								float newval = 0.94f - ((100 - percent) * 0.01f);
 				Vector3 fuelVec = Hfuel.transform.localScale;
 				fuelVec.y = newval;
 				Hfuel.transform.localScale = fuelVec;
-				newval = ((float) ( 0- ((100 - percent) * 0.01f )));
+				newval = 0 - ((100 - percent) * 0.01f);
 				fuelVec = Hfuel.transform.localPosition;
 				fuelVec.y = newval;
 				Hfuel.transform.localPosition = fuelVec;
