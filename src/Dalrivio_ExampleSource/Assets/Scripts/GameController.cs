@@ -422,12 +422,12 @@ public class GameController : MonoBehaviour
 		int minutes = 0;
 		int seconds = 0;
 		int hundredths = 0;
-		int remaining = 0;
+		int raceTime = 0;
 		string digits = null;
 		int length = 0;
-		remaining = int.Parse(dascore);
-		remaining = targetime - remaining;
-		digits = remaining.ToString();
+		raceTime = int.Parse(dascore);
+		raceTime = targetime - raceTime;
+		digits = raceTime.ToString();
 		length = digits.Length;
 		switch (length)
 		{
