@@ -51,15 +51,15 @@ public class FPS : MonoBehaviour
   {
    if (GameController.OFLoggedIn && GameController.PlayerRank > 0)
    {
-    string value = GameController.PlayerRank.ToString();
-    string value2 = value.Substring(checked(value.Length - 1), 1);
-    int num = int.Parse(value2);
-    if (value.Length > 1)
+    string rankText = GameController.PlayerRank.ToString();
+    string lastDigitText = rankText.Substring(checked(rankText.Length - 1), 1);
+    int lastDigit = int.Parse(lastDigitText);
+    if (rankText.Length > 1)
     {
-     string value3 = value.Substring(checked(value.Length - 2), 2);
-     if (int.Parse(value3) < 11 || int.Parse(value3) > 13)
+     string lastTwoDigitsText = rankText.Substring(checked(rankText.Length - 2), 2);
+     if (int.Parse(lastTwoDigitsText) < 11 || int.Parse(lastTwoDigitsText) > 13)
      {
-      switch (num)
+      switch (lastDigit)
       {
        case 1:
         OrdStr = "st";
@@ -82,7 +82,7 @@ public class FPS : MonoBehaviour
     }
     else
     {
-     switch (num)
+     switch (lastDigit)
      {
       case 1:
        OrdStr = "st";

@@ -58,29 +58,29 @@ public class GUITimer : MonoBehaviour
     Vector2 pixelOffset = guiText.pixelOffset;
     pixelOffset.y = 345f;
     guiText.pixelOffset = pixelOffset;
-    Vector2 pixelOffset2 = guiText.pixelOffset;
-    pixelOffset2.x = 0f;
-    guiText.pixelOffset = pixelOffset2;
+    pixelOffset = guiText.pixelOffset;
+    pixelOffset.x = 0f;
+    guiText.pixelOffset = pixelOffset;
    }
    else if (GameController.fourthGen)
    {
     guiText.font = iPadfont;
     guiText.material = iPadfontmat;
-    Vector2 pixelOffset3 = guiText.pixelOffset;
-    pixelOffset3.y = 300f;
-    guiText.pixelOffset = pixelOffset3;
-    Vector2 pixelOffset4 = guiText.pixelOffset;
-    pixelOffset4.x = 0f;
-    guiText.pixelOffset = pixelOffset4;
+    Vector2 pixelOffset = guiText.pixelOffset;
+    pixelOffset.y = 300f;
+    guiText.pixelOffset = pixelOffset;
+    pixelOffset = guiText.pixelOffset;
+    pixelOffset.x = 0f;
+    guiText.pixelOffset = pixelOffset;
    }
    else
    {
-    Vector2 pixelOffset5 = guiText.pixelOffset;
-    pixelOffset5.y = 149f;
-    guiText.pixelOffset = pixelOffset5;
-    Vector2 pixelOffset6 = guiText.pixelOffset;
-    pixelOffset6.x = 0f;
-    guiText.pixelOffset = pixelOffset6;
+    Vector2 pixelOffset = guiText.pixelOffset;
+    pixelOffset.y = 149f;
+    guiText.pixelOffset = pixelOffset;
+    pixelOffset = guiText.pixelOffset;
+    pixelOffset.x = 0f;
+    guiText.pixelOffset = pixelOffset;
    }
    if (FadeSpeed == 0f)
    {
@@ -99,34 +99,34 @@ public class GUITimer : MonoBehaviour
    minutes = checked((int)(playTime / 60f));
    seconds = checked((int)(playTime % 60f));
    fraction = checked((int)(playTime * 100f % 100f));
-   string text = null;
-   string text2 = null;
-   string text3 = null;
+   string minutesText = null;
+   string secondsText = null;
+   string fractionText = null;
    if (Mathf.Abs(seconds) > 9)
    {
-    text2 = Mathf.Abs(seconds).ToString();
+    secondsText = Mathf.Abs(seconds).ToString();
    }
    else
    {
-    text2 = "0" + Mathf.Abs(seconds);
+    secondsText = "0" + Mathf.Abs(seconds);
    }
    if (Mathf.Abs(fraction) > 9)
    {
-    text3 = Mathf.Abs(fraction).ToString();
+    fractionText = Mathf.Abs(fraction).ToString();
    }
    else
    {
-    text3 = "0" + Mathf.Abs(fraction);
+    fractionText = "0" + Mathf.Abs(fraction);
    }
    if (seconds >= 0 && fraction >= 0 && minutes >= 0)
    {
-    text = minutes.ToString();
+    minutesText = minutes.ToString();
    }
    else
    {
-    text = "-" + minutes;
+    minutesText = "-" + minutes;
    }
-   guiText.text = text + "'" + text2 + "''." + text3;
+   guiText.text = minutesText + "'" + secondsText + "''." + fractionText;
   }
   if (fadeIn)
   {

@@ -52,29 +52,29 @@ public class GUImph : MonoBehaviour
     Vector2 pixelOffset = guiText.pixelOffset;
     pixelOffset.y = -315f;
     guiText.pixelOffset = pixelOffset;
-    Vector2 pixelOffset2 = guiText.pixelOffset;
-    pixelOffset2.x = 462f;
-    guiText.pixelOffset = pixelOffset2;
+    pixelOffset = guiText.pixelOffset;
+    pixelOffset.x = 462f;
+    guiText.pixelOffset = pixelOffset;
    }
    else if (GameController.fourthGen)
    {
     guiText.font = iPadfont;
     guiText.material = iPadfontmat;
-    Vector2 pixelOffset3 = guiText.pixelOffset;
-    pixelOffset3.y = -250f;
-    guiText.pixelOffset = pixelOffset3;
-    Vector2 pixelOffset4 = guiText.pixelOffset;
-    pixelOffset4.x = 430f;
-    guiText.pixelOffset = pixelOffset4;
+    Vector2 pixelOffset = guiText.pixelOffset;
+    pixelOffset.y = -250f;
+    guiText.pixelOffset = pixelOffset;
+    pixelOffset = guiText.pixelOffset;
+    pixelOffset.x = 430f;
+    guiText.pixelOffset = pixelOffset;
    }
    else
    {
-    Vector2 pixelOffset5 = guiText.pixelOffset;
-    pixelOffset5.y = -119f;
-    guiText.pixelOffset = pixelOffset5;
-    Vector2 pixelOffset6 = guiText.pixelOffset;
-    pixelOffset6.x = 208f;
-    guiText.pixelOffset = pixelOffset6;
+    Vector2 pixelOffset = guiText.pixelOffset;
+    pixelOffset.y = -119f;
+    guiText.pixelOffset = pixelOffset;
+    pixelOffset = guiText.pixelOffset;
+    pixelOffset.x = 208f;
+    guiText.pixelOffset = pixelOffset;
    }
    if (FadeSpeed == 0f)
    {
