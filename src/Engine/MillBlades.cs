@@ -39,7 +39,7 @@ public class LiftMoverZXtrigger : MonoBehaviour
        rplayer = (Rigidbody)oplayer.GetComponent(typeof(Rigidbody));
        cam = GameObject.Find("Main Camera");
        CameraMono = (SpecialFollow)this.GetComponent(typeof(SpecialFollow));
-       startingpos = new Vector3((float) this.transform.position.x,(float)this.transform.position.y,(float)	this.transform.position.z);
+       startingpos = new Vector3(this.transform.position.x,this.transform.position.y,	this.transform.position.z);
     }
 
     public void Awake ()

@@ -22,7 +22,7 @@ public class MillRotor : MonoBehaviour
     // Use this for initialization
     public void Start ()
     {
-       oplayer = (GameObject) GameObject.Find("Player");
+       oplayer = GameObject.Find("Player");
        rplayer = (Rigidbody)oplayer.GetComponent(typeof(Rigidbody));
        CameraMono = (SpecialFollow) this.GetComponent(typeof(SpecialFollow));
     }

@@ -46,7 +46,7 @@ public class DangerTrigger : MonoBehaviour
     {
        GameObject guiHolder = null;
        GameController gameControllerLinka = null;
-       pl = (GameObject)GameObject.Find("Player");
+       pl = GameObject.Find("Player");
 
        gameControllerLinka = (GameController)FindObjectOfType(typeof(GameController));
        if(!gameControllerLinka)
@@ -55,16 +55,16 @@ public class DangerTrigger : MonoBehaviour
 	   switch(this.dangerType)
 	   {
 	   	case DangerType.Hole:
-	   		guiHolder = (GameObject)GameObject.Find("BalloonHoleDanger");
+	   		guiHolder = GameObject.Find("BalloonHoleDanger");
 	   		break;
 	   	case DangerType.Slope:
-	   		guiHolder = (GameObject)GameObject.Find("BalloonSlopeDanger");
+	   		guiHolder = GameObject.Find("BalloonSlopeDanger");
 	   		break;
 	   	case DangerType.Curve:
-	   		guiHolder = (GameObject)GameObject.Find("BalloonCurveDanger");
+	   		guiHolder = GameObject.Find("BalloonCurveDanger");
 	   		break;
 	   	case DangerType.Generic:
-	   		guiHolder = (GameObject)GameObject.Find("BalloonGenericDanger");
+	   		guiHolder = GameObject.Find("BalloonGenericDanger");
 	   		break;
 	   	default:
 	   		break;

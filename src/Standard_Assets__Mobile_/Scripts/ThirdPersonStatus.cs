@@ -159,22 +159,22 @@ public class ThirdPersonStatus : MonoBehaviour
 		int i = 0;
 		while (i < dangers.Length)
 		{
-			DangerTrigger ua = (DangerTrigger)dangers[i];
-			ua.elapsedTime = 500;
+			DangerTrigger danger = (DangerTrigger)dangers[i];
+			danger.elapsedTime = 500;
 			i++;
 		}
 		UnityEngine.Object[] slavinas = FindObjectsOfType(typeof(SlavinaObject));
 		i = 0;
 		while (i < slavinas.Length)
 		{
-			SlavinaObject ub = (SlavinaObject)slavinas[i];
-			if (!ub.rigidbody.isKinematic)
+			SlavinaObject slavina = (SlavinaObject)slavinas[i];
+			if (!slavina.rigidbody.isKinematic)
 			{
-				ub.rigidbody.velocity = Vector3.zero;
-				ub.rigidbody.angularVelocity = Vector3.zero;
-				ub.rigidbody.isKinematic = true;
-				ub.transform.position = ub.respawnPos + Vector3.up;
-				ub.audio.Stop();
+				slavina.rigidbody.velocity = Vector3.zero;
+				slavina.rigidbody.angularVelocity = Vector3.zero;
+				slavina.rigidbody.isKinematic = true;
+				slavina.transform.position = slavina.respawnPos + Vector3.up;
+				slavina.audio.Stop();
 			}
 			i++;
 		}
@@ -182,36 +182,36 @@ public class ThirdPersonStatus : MonoBehaviour
 		i = 0;
 		while (i < sirenas.Length)
 		{
-			SirenaRotator uc = (SirenaRotator)sirenas[i];
-			float newX = uc.thePula.position.x;
-			Vector3 pos = uc.transform.position;
+			SirenaRotator sirena = (SirenaRotator)sirenas[i];
+			float newX = sirena.thePula.position.x;
+			Vector3 pos = sirena.transform.position;
 			pos.x = newX;
-			uc.transform.position = pos;
-			float newY = uc.thePula.position.y + .33f;
-			pos = uc.transform.position;
+			sirena.transform.position = pos;
+			float newY = sirena.thePula.position.y + .33f;
+			pos = sirena.transform.position;
 			pos.y = newY;
-			uc.transform.position = pos;
-			float newZ = uc.thePula.position.z;
-			pos = uc.transform.position;
+			sirena.transform.position = pos;
+			float newZ = sirena.thePula.position.z;
+			pos = sirena.transform.position;
 			pos.z = newZ;
-			uc.transform.position = pos;
-			uc.enabled = true;
+			sirena.transform.position = pos;
+			sirena.enabled = true;
 			i++;
 		}
 		UnityEngine.Object[] zxLifts = FindObjectsOfType(typeof(LiftMoverZXtrigger));
 		i = 0;
 		while (i < zxLifts.Length)
 		{
-			LiftMoverZXtrigger ud = (LiftMoverZXtrigger)zxLifts[i];
-			ud.transform.position = ud.startingpos;
+			LiftMoverZXtrigger zxLift = (LiftMoverZXtrigger)zxLifts[i];
+			zxLift.transform.position = zxLift.startingpos;
 			i++;
 		}
 		UnityEngine.Object[] lifts = FindObjectsOfType(typeof(LiftMoverTrigger));
 		i = 0;
 		while (i < lifts.Length)
 		{
-			LiftMoverTrigger ue = (LiftMoverTrigger)lifts[i];
-			ue.transform.position = ue.startingpos;
+			LiftMoverTrigger lift = (LiftMoverTrigger)lifts[i];
+			lift.transform.position = lift.startingpos;
 			i++;
 		}
 		SingleRing ringstatus = null;

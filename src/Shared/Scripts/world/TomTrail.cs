@@ -43,7 +43,7 @@ using UnityEngine;
 		private UnityScript.Lang.Array tempPoints = new UnityScript.Lang.Array();
 
 		public void Start () {
-				points = (Point[])(object)new UnityScript.Lang.Array().ToBuiltin(typeof(Point));
+				points = (Point[])new UnityScript.Lang.Array().ToBuiltin(typeof(Point));
 				lastPosition = transform.position;
 			Destroy(o);
 			o = new GameObject("Trail");
