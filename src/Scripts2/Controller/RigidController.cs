@@ -137,8 +137,7 @@ public class RigidController : MonoBehaviour
 			UnityEngine.Object.Destroy(this.playerblue);
 			this.playermetal = null;
 			this.playerblue = null;
-			SphereCollider sphereCollider = null;
-			sphereCollider = (SphereCollider)this.GetComponent(typeof(SphereCollider));
+			SphereCollider sphereCollider = (SphereCollider)this.GetComponent(typeof(SphereCollider));
 			switch (GameController.PhysMat)
 			{
 				case 1:
@@ -183,7 +182,7 @@ public class RigidController : MonoBehaviour
 			this.playerblue.transform.renderer.material = (Material)Resources.Load("balls/Materials/ball_color_red");
 		}
 		this.rigidbody.inertiaTensorRotation = Quaternion.identity;
-		this.rigidbody.maxAngularVelocity = (float)this.maxSpeed;
+		this.rigidbody.maxAngularVelocity = this.maxSpeed;
 		this.rigidbody.drag = 0.05f;
 		this.rigidbody.angularDrag = 0.5f;
 		this.multiplierForce = GameController.Sensib * 1f;
@@ -538,8 +537,8 @@ public class RigidController : MonoBehaviour
 		if (this.state > 0)
 		{
 			ContactPoint contactPoint = collision.contacts[0];
-			Quaternion quaternion = Quaternion.FromToRotation(Vector3.up, contactPoint.normal);
-			Vector3 vector = this.transform.position;
+			Quaternion contactRotation = Quaternion.FromToRotation(Vector3.up, contactPoint.normal);
+			Vector3 ballPosition = this.transform.position;
 			if (this.state == 1)
 			{
 				RigidController.grounded = true;
@@ -553,7 +552,7 @@ public class RigidController : MonoBehaviour
 						{
 							this.zParticleEmitter.audio.PlayOneShot(this.thirdPersonS.deathCrashSound);
 						}
-						this.PS = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("sbriciola"), vector, quaternion);
+						this.PS = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("sbriciola"), ballPosition, contactRotation);
 						this.PS.active = true;
 						RigidController.AboutToDie = 1;
 						this.rigidbody.angularVelocity = Vector3.zero;
@@ -564,8 +563,8 @@ public class RigidController : MonoBehaviour
 					}
 					else if (fallHeight > 3f)
 					{
-						Vector3 position = vector;
-						Quaternion rotation = quaternion;
+						Vector3 position = ballPosition;
+						Quaternion rotation = contactRotation;
 						if (this.thirdPersonS.drunkSound)
 						{
 							this.zParticleEmitter.audio.PlayOneShot(this.thirdPersonS.drunkSound);
@@ -592,10 +591,10 @@ public class RigidController : MonoBehaviour
 					}
 					else
 					{
-						vector.y += 0.1f;
-						GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Puff_Particles"), vector, quaternion);
-						gameObject.renderer.enabled = true;
-						ParticleAnimator particleAnimator = (ParticleAnimator)gameObject.particleEmitter.GetComponent(typeof(ParticleAnimator));
+						ballPosition.y += 0.1f;
+						GameObject puff = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Puff_Particles"), ballPosition, contactRotation);
+						puff.renderer.enabled = true;
+						ParticleAnimator particleAnimator = (ParticleAnimator)puff.particleEmitter.GetComponent(typeof(ParticleAnimator));
 						particleAnimator.autodestruct = true;
 						if (this.thirdPersonS.struckSound)
 						{
@@ -946,7 +945,7 @@ public class RigidController : MonoBehaviour
 					}
 					if (this.GUIEndlevelOK.guiTexture.enabled == visible && !this.isLoading && GameController.OFHasFriends && GUI.Button(new Rect(119f * this.o_script.multipw, 250f * this.o_script.multiph + (float)this.ipadbutoff, 240f * this.o_script.multipw, 44f * this.o_script.multiph), "CHALLENGE FRIEND", this.hudscript.greenBigStyle))
 					{
-						string applicationID = "YOUR_OPENFEINT_CHALLENGE_ID";
+						string challengeID = "YOUR_OPENFEINT_CHALLENGE_ID";
 						string challengeText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Finish ", GameController.altName[checked(GameController.ActualLevel - 1)][GameController.ActualWorld]), " in less than "), this.ENDTIME.guiText.text);
 						PlayerPrefs.SetInt("ChallengeScore", this.subScore);
 						PlayerPrefs.SetString("ChallengeTime", this.ENDTIME.guiText.text);
@@ -961,7 +960,7 @@ public class RigidController : MonoBehaviour
 							"ChallengeLevel",
 							"ChallengeUser"
 						};
-						OpenFeint.DisplaySendChallengeModalWithPlayerPrefs(applicationID, challengeText, challengeKeys);
+						OpenFeint.DisplaySendChallengeModalWithPlayerPrefs(challengeID, challengeText, challengeKeys);
 					}
 					if (GUI.Button(new Rect(42f * this.o_script.multipw + (float)this.ipadbutxoff, 200f * this.o_script.multiph + (float)this.ipadbutoff, 110f * this.o_script.multipw, 58f * this.o_script.multiph), "MAIN MENU"))
 					{
@@ -1006,10 +1005,10 @@ public class RigidController : MonoBehaviour
 							GameController.numScorePage = 1;
 							if (GameController.OFLoggedIn)
 							{
-								string myString2 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoreForLeaderboardID(myString2, 1, false);
-								string myString3 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(myString3, 1);
+								string boardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoreForLeaderboardID(boardID, 1, false);
+								string userBoardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(userBoardID, 1);
 							}
 							Application.LoadLevel("DummyScene");
 						}
@@ -1023,10 +1022,10 @@ public class RigidController : MonoBehaviour
 							GameController.numScorePage = 1;
 							if (GameController.OFLoggedIn)
 							{
-								string myString4 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoreForLeaderboardID(myString4, 1, false);
-								string myString5 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(myString5, 1);
+								string boardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoreForLeaderboardID(boardID, 1, false);
+								string userBoardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(userBoardID, 1);
 							}
 							Application.LoadLevel("DummyScene");
 						}
@@ -1040,10 +1039,10 @@ public class RigidController : MonoBehaviour
 							this.GUILoading.guiTexture.enabled = true;
 							if (GameController.OFLoggedIn)
 							{
-								string myString6 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoreForLeaderboardID(myString6, 1, false);
-								string myString7 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(myString7, 1);
+								string boardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoreForLeaderboardID(boardID, 1, false);
+								string userBoardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(userBoardID, 1);
 							}
 							Application.LoadLevel("DummyScene");
 						}
@@ -1057,10 +1056,10 @@ public class RigidController : MonoBehaviour
 							GameController.numScorePage = 1;
 							if (GameController.OFLoggedIn)
 							{
-								string myString8 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoreForLeaderboardID(myString8, 1, false);
-								string myString9 = GameController.OFLBcode[0][GameController.ActualWorld];
-								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(myString9, 1);
+								string boardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoreForLeaderboardID(boardID, 1, false);
+								string userBoardID = GameController.OFLBcode[0][GameController.ActualWorld];
+								OpenFeint.GetHighScoresForLoggedInUserWithPageSize(userBoardID, 1);
 							}
 							Application.LoadLevel("DummyScene");
 						}
@@ -1074,10 +1073,10 @@ public class RigidController : MonoBehaviour
 						GameController.numScorePage = 1;
 						if (GameController.OFLoggedIn)
 						{
-							string myString10 = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
-							OpenFeint.GetHighScoreForLeaderboardID(myString10, 1, false);
-							string myString11 = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
-							OpenFeint.GetHighScoresForLoggedInUserWithPageSize(myString11, 1);
+							string boardID = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
+							OpenFeint.GetHighScoreForLeaderboardID(boardID, 1, false);
+							string userBoardID = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
+							OpenFeint.GetHighScoresForLoggedInUserWithPageSize(userBoardID, 1);
 						}
 						Application.LoadLevel("DummyScene");
 					}
@@ -1120,15 +1119,15 @@ public class RigidController : MonoBehaviour
 			{
 				this.IphoneAcc = iPhoneInput.acceleration;
 				this.IphoneAcc = this.LowPassFilterAccelerometer(this.IphoneAcc);
-				Vector3 vector = this.o_script.FixAcceleration(this.IphoneAcc);
-				forward = vector.x;
+				Vector3 calibratedAcc = this.o_script.FixAcceleration(this.IphoneAcc);
+				forward = calibratedAcc.x;
 				if (!GameController.invertedZ)
 				{
-					sideways = vector.y * -1f;
+					sideways = calibratedAcc.y * -1f;
 				}
 				else
 				{
-					sideways = vector.y;
+					sideways = calibratedAcc.y;
 				}
 			}
 			else
@@ -1246,9 +1245,9 @@ public class RigidController : MonoBehaviour
 									velocity.x = boostedX;
 									this.rigidbody.velocity = velocity;
 									float boostedZ = this.rigidbody.velocity.z * 1.025f;
-									Vector3 velocity2 = this.rigidbody.velocity;
-									velocity2.z = boostedZ;
-									this.rigidbody.velocity = velocity2;
+									velocity = this.rigidbody.velocity;
+									velocity.z = boostedZ;
+									this.rigidbody.velocity = velocity;
 								}
 								this.audio.pitch = 1f + Mathf.Abs(this.rigidbody.velocity.z + this.rigidbody.velocity.x) * 0.01f;
 								GameController.HydrogenLeft = checked(GameController.HydrogenLeft - 1);
@@ -1392,7 +1391,7 @@ public class RigidController : MonoBehaviour
 				}
 			}
 		}
-		else if (this.playerstate == 0 && !this.ispaused)
+		else if (this.playerstate == this.activeStandBy && !this.ispaused)
 		{
 			this.playerstate = this.activeForPlaying;
 			this.timescript.enabled = true;
@@ -1435,8 +1434,7 @@ public class RigidController : MonoBehaviour
 			this.blobShadow.active = true;
 			this.rigidbody.useGravity = true;
 			RigidController.grounded = false;
-			SingleRing singleRing = null;
-			singleRing = (SingleRing)this.aspawn.GetComponent(typeof(SingleRing));
+			SingleRing singleRing = (SingleRing)this.aspawn.GetComponent(typeof(SingleRing));
 			singleRing.SpawnRing();
 		}
 		if (this.playerstate == this.waitingForLoad)
@@ -1463,9 +1461,8 @@ public class RigidController : MonoBehaviour
 				float chance = UnityEngine.Random.value;
 				if (chance >= 0.533f)
 				{
-					GameObject gameObject = null;
-					gameObject = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Puff_Particles"), this.transform.position, this.transform.rotation);
-					gameObject.renderer.enabled = true;
+					GameObject puff = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Puff_Particles"), this.transform.position, this.transform.rotation);
+					puff.renderer.enabled = true;
 				}
 				if (Time.timeScale > 0f)
 				{
@@ -1625,9 +1622,9 @@ public class RigidController : MonoBehaviour
 				Vector3 gravity = Physics.gravity;
 				gravity.x = RigidController.dir.x * this.multiplierForce;
 				Physics.gravity = gravity;
-				Vector3 gravity2 = Physics.gravity;
-				gravity2.z = RigidController.dir.z * this.multiplierForce;
-				Physics.gravity = gravity2;
+				gravity = Physics.gravity;
+				gravity.z = RigidController.dir.z * this.multiplierForce;
+				Physics.gravity = gravity;
 				if (this.rigidbody.angularVelocity == Vector3.zero && this.rigidbody.velocity == Vector3.zero)
 				{
 					this.fAsleep = true;
@@ -1638,9 +1635,9 @@ public class RigidController : MonoBehaviour
 				Vector3 gravity = Physics.gravity;
 				gravity.x = 0f;
 				Physics.gravity = gravity;
-				Vector3 gravity2 = Physics.gravity;
-				gravity2.z = 0f;
-				Physics.gravity = gravity2;
+				gravity = Physics.gravity;
+				gravity.z = 0f;
+				Physics.gravity = gravity;
 				if (!this.ispaused)
 				{
 					if (RigidController.AboutToDie == 0)
@@ -1665,12 +1662,12 @@ public class RigidController : MonoBehaviour
 					Quaternion rotation = this.zParticleEmitter.gameObject.transform.rotation;
 					rotation.x = 0f;
 					this.zParticleEmitter.gameObject.transform.rotation = rotation;
-					Quaternion rotation2 = this.zParticleEmitter.gameObject.transform.rotation;
-					rotation2.y = 0f;
-					this.zParticleEmitter.gameObject.transform.rotation = rotation2;
-					Quaternion rotation3 = this.zParticleEmitter.gameObject.transform.rotation;
-					rotation3.z = 0f;
-					this.zParticleEmitter.gameObject.transform.rotation = rotation3;
+					rotation = this.zParticleEmitter.gameObject.transform.rotation;
+					rotation.y = 0f;
+					this.zParticleEmitter.gameObject.transform.rotation = rotation;
+					rotation = this.zParticleEmitter.gameObject.transform.rotation;
+					rotation.z = 0f;
+					this.zParticleEmitter.gameObject.transform.rotation = rotation;
 					this.zParticleEmitter.gameObject.transform.position = this.transform.position;
 					float emitterY = this.transform.position.y + 0.5f;
 					Vector3 emitterPosition = this.zParticleEmitter.gameObject.transform.position;
@@ -1845,8 +1842,8 @@ public class RigidController : MonoBehaviour
 				GameController.ChallengeActive = false;
 				string leaderboardID = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
 				OpenFeint.GetHighScoresForLoggedInUserWithPageSize(leaderboardID, 1);
-				string myString12 = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
-				OpenFeint.GetHighScoreForLeaderboardID(myString12, 1, false);
+				string boardID = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
+				OpenFeint.GetHighScoreForLeaderboardID(boardID, 1, false);
 			}
 			scoreKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], GameController.ActualLevel), "_score");
 			prefKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], GameController.ActualLevel), "_time");
