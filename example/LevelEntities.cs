@@ -78,7 +78,7 @@ namespace MadOBall3D.Example
 			Make("carousel", new Vector3(85f, 0f, 40f), typeof(BoxCollider), typeof(Carousel));
 			GameObject mill = Make("millRotor", new Vector3(88f, 0f, 40f), typeof(BoxCollider), typeof(MillRotor));
 			Child(mill, "millParticles", typeof(ParticleEmitter));
-			Make("grip", new Vector3(91f, 0f, 40f), typeof(BoxCollider), typeof(e));
+			Make("grip", new Vector3(91f, 0f, 40f), typeof(BoxCollider), typeof(effects));
 			Make("wheel", new Vector3(94f, 0f, 40f), typeof(BoxCollider), typeof(wheelRotator));
 
 			// J45 lifts
