@@ -45,25 +45,23 @@ public class Respawn : MonoBehaviour
 
 	public void Start()
 	{
-		Respawn respawn = this;
 		emitterActive = (ParticleEmitter)transform.GetComponent(typeof(ParticleEmitter));
 		currentRespawn = initialRespawn;
 		if (currentRespawn == this)
 		{
-			respawn.SetActive();
+			SetActive();
 		}
 	}
 
 	public void OnTriggerEnter(Collider whopassed)
 	{
-		Respawn respawn = this;
-		GameObject gameObject = null;
-		Collider collider = null;
-		gameObject = GameObject.Find("Player");
-		collider = (Collider)gameObject.GetComponent(typeof(Collider));
+		GameObject player = null;
+		Collider playerCollider = null;
+		player = GameObject.Find("Player");
+		playerCollider = (Collider)player.GetComponent(typeof(Collider));
 		if (!(currentRespawn == this))
 		{
-			if (whopassed == collider)
+			if (whopassed == playerCollider)
 			{
 				guiObj.active = true;
 				guiObj.renderer.enabled = true;
@@ -75,14 +73,13 @@ public class Respawn : MonoBehaviour
 					AudioSource.PlayClipAtPoint(SFXRespawnActivate, transform.position, SFXVolume);
 				}
 				currentRespawn = this;
-				respawn.SetActive();
-				UnityEngine.Object[] array = UnityEngine.Object.FindObjectsOfType(typeof(DangerTrigger));
-				int num = 0;
-				UnityEngine.Object[] array2 = array;
-				int num2 = array2.Length;
-				for (; num < num2; num = (int)checked(num + 1))
+				SetActive();
+				UnityEngine.Object[] dangerTriggers = UnityEngine.Object.FindObjectsOfType(typeof(DangerTrigger));
+				int i = 0;
+				int count = dangerTriggers.Length;
+				for (; i < count; i = checked(i + 1))
 				{
-					((DangerTrigger)array2[num]).elapsedTime = 500;
+					((DangerTrigger)dangerTriggers[i]).elapsedTime = 500;
 				}
 			}
 		}

@@ -11,28 +11,28 @@ public class wheelRotator : MonoBehaviour
 
 	public void OnCollisionStay(Collision col)
 	{
-		GameObject gameObject = null;
-		gameObject = GameObject.Find("Player");
-		Rigidbody rigidbody = (Rigidbody) gameObject.GetComponent(typeof(Rigidbody));
-		Collider collider = (Collider) gameObject.GetComponent(typeof(Collider));
-		RigidController rigidController = (RigidController) gameObject.GetComponent(typeof(RigidController));
-		if (col.collider == collider)
+		GameObject player = null;
+		player = GameObject.Find("Player");
+		Rigidbody playerBody = (Rigidbody) player.GetComponent(typeof(Rigidbody));
+		Collider playerCollider = (Collider) player.GetComponent(typeof(Collider));
+		RigidController rigidController = (RigidController) player.GetComponent(typeof(RigidController));
+		if (col.collider == playerCollider)
 		{
-			rigidbody.drag = 1f;
-			rigidbody.angularDrag = 2f;
-			rigidbody.maxAngularVelocity = 1f;
+			playerBody.drag = 1f;
+			playerBody.angularDrag = 2f;
+			playerBody.maxAngularVelocity = 1f;
 		}
 	}
 
 	public void OnCollisionExit(Collision col)
 	{
-		GameObject gameObject = null;
-		gameObject = GameObject.Find("Player");
-		Rigidbody rigidbody = (Rigidbody) gameObject.GetComponent(typeof(Rigidbody));
-		Collider collider = (Collider) gameObject.GetComponent(typeof(Collider));
-		rigidbody.drag = 0.05f;
-		rigidbody.angularDrag = 0.5f;
-		rigidbody.maxAngularVelocity = 17f;
+		GameObject player = null;
+		player = GameObject.Find("Player");
+		Rigidbody playerBody = (Rigidbody) player.GetComponent(typeof(Rigidbody));
+		Collider playerCollider = (Collider) player.GetComponent(typeof(Collider));
+		playerBody.drag = 0.05f;
+		playerBody.angularDrag = 0.5f;
+		playerBody.maxAngularVelocity = 17f;
 	}
 
 	public void OnBecameVisible()
