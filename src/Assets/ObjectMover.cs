@@ -17,8 +17,8 @@ public class ObjectMover : MonoBehaviour
 		{
 			float nextX = transform.position.x + 6 * Time.deltaTime;
 			Vector3 position = transform.position;
-			float setX = (position.x = nextX);
-			Vector3 setPosition = (transform.position = position);
+			position.x = nextX;
+			transform.position = position;
 		}
 		else
 		{
@@ -28,8 +28,8 @@ public class ObjectMover : MonoBehaviour
 		{
 			float nextX2 = transform.position.x - 6 * Time.deltaTime;
 			Vector3 position2 = transform.position;
-			float setX2 = (position2.x = nextX2);
-			Vector3 setPosition2 = (transform.position = position2);
+			position2.x = nextX2;
+			transform.position = position2;
 		}
 		else
 		{

@@ -26,8 +26,8 @@ public class ObjectMover2 : MonoBehaviour
 		{
 			float nextZ = transform.position.z + speedstep * Time.deltaTime;
 			Vector3 position = transform.position;
-			float setZ = (position.z = nextZ);
-			Vector3 setPosition = (transform.position = position);
+			position.z = nextZ;
+			transform.position = position;
 		}
 		else
 		{
@@ -37,8 +37,8 @@ public class ObjectMover2 : MonoBehaviour
 		{
 			float nextZ2 = transform.position.z - speedstep * Time.deltaTime;
 			Vector3 position2 = transform.position;
-			float setZ2 = (position2.z = nextZ2);
-			Vector3 setPosition2 = (transform.position = position2);
+			position2.z = nextZ2;
+			transform.position = position2;
 		}
 		else
 		{

@@ -62,9 +62,9 @@ public class Teleport : MonoBehaviour
             if (spawnDelay > 0)
             {
                 MainCam.transform.position = oplayer.transform.position + Vector3 .up * 5;
-                float @dist = MainCam.transform.position.x + 1.5f;
+                float @cameraX = MainCam.transform.position.x + 1.5f;
                 Vector3 tempVector = MainCam.transform.position;
-                tempVector.x = @dist;
+                tempVector.x = @cameraX;
                 MainCam.transform.position = tempVector;
                 rplayer.velocity = Vector3.zero;
                 rplayer.angularVelocity = Vector3.zero;

@@ -91,12 +91,12 @@ public class trafficManager : MonoBehaviour
 
 	public void FixedUpdate()
 	{
-		int num = default(int);
-		Vector2 vector = new Vector2(0, 0);
-		Vector2 vector2 = new Vector2(1f/2, 1f/2);
-		Vector2 vector3 = new Vector2(1f/2, 0);
-		Vector2 vector4 = new Vector2(0, 1f/2);
-		Vector2 vector5 = new Vector2(1, 1);
+		int textureIndex = default(int);
+		Vector2 offset1 = new Vector2(0, 0);
+		Vector2 offset2 = new Vector2(1f/2, 1f/2);
+		Vector2 offset3 = new Vector2(1f/2, 0);
+		Vector2 offset4 = new Vector2(0, 1f/2);
+		Vector2 textureScale = new Vector2(1, 1);
 		for (int i = 0; i < 4; i++)
 		{
 			Vector3 pos;
@@ -116,24 +116,24 @@ public class trafficManager : MonoBehaviour
 						pos.z = transform.position.z + xlimitmax[i];
 						acar[i].transform.position = pos;
 						speedstep[i] = basespeed + Random.value * 8;
-						num = (int) (Random.value * 5);
-						switch (num)
+						textureIndex = (int) (Random.value * 5);
+						switch (textureIndex)
 						{
 						case 1:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset1);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						case 2:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset2);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						case 3:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset3);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						case 4:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset4);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						default:
 							break;
@@ -154,24 +154,24 @@ public class trafficManager : MonoBehaviour
 						pos.x = transform.position.x + xlimitmax[i];
 						acar[i].transform.position = pos;
 						speedstep[i] = basespeed + Random.value * 8;
-						num = (int) (Random.value * 5);
-						switch (num)
+						textureIndex = (int) (Random.value * 5);
+						switch (textureIndex)
 						{
 						case 1:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset1);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						case 2:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset2);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						case 3:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset3);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						case 4:
-							acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
-							acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+							acar[i].renderer.material.SetTextureOffset ("_MainTex", offset4);
+							acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 							break;
 						default:
 							break;
@@ -193,24 +193,24 @@ public class trafficManager : MonoBehaviour
 					pos.z = transform.position.z + xlimitmin[i];
 					acar[i].transform.position = pos;
 					speedstep[i] = basespeed + Random.value * 8;
-					num = (int) (Random.value * 5);
-					switch (num)
+					textureIndex = (int) (Random.value * 5);
+					switch (textureIndex)
 					{
 					case 1:
-						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
-						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", offset1);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 						break;
 					case 2:
-						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
-						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", offset2);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 						break;
 					case 3:
-						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
-						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", offset3);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 						break;
 					case 4:
-						acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
-						acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+						acar[i].renderer.material.SetTextureOffset ("_MainTex", offset4);
+						acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 						break;
 					default:
 						break;
@@ -229,24 +229,24 @@ public class trafficManager : MonoBehaviour
 				pos.x = transform.position.x + xlimitmin[i];
 				acar[i].transform.position = pos;
 				speedstep[i] = basespeed + i*2 + Random.value * 8;
-				num = (int) (Random.value * 5);
-				switch (num)
+				textureIndex = (int) (Random.value * 5);
+				switch (textureIndex)
 				{
 				case 1:
-					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector);
-					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", offset1);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 					break;
 				case 2:
-					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector2);
-					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", offset2);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 					break;
 				case 3:
-					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector3);
-					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", offset3);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 					break;
 				case 4:
-					acar[i].renderer.material.SetTextureOffset ("_MainTex", vector4);
-					acar[i].renderer.material.SetTextureScale ("_MainTex", vector5);
+					acar[i].renderer.material.SetTextureOffset ("_MainTex", offset4);
+					acar[i].renderer.material.SetTextureScale ("_MainTex", textureScale);
 					break;
 				default:
 					break;

@@ -20,8 +20,8 @@ public class MillCameraTrigger : MonoBehaviour
 	
     public void Awake ()
     {
-        this.pl = (GameObject)GameObject.Find("Player");
-        this.cam = (GameObject)GameObject.Find("Main Camera");
+        this.pl = GameObject.Find("Player");
+        this.cam = GameObject.Find("Main Camera");
         this.CameraMono = (SpecialFollow)this.GetComponent(typeof(SpecialFollow));
     }
 
