@@ -26,10 +26,10 @@ public class ObjectMover : MonoBehaviour
 		}
 		if (transform.position.x > -12 && ldirection == 1)
 		{
-			float nextX2 = transform.position.x - 6 * Time.deltaTime;
-			Vector3 position2 = transform.position;
-			position2.x = nextX2;
-			transform.position = position2;
+			float nextX = transform.position.x - 6 * Time.deltaTime;
+			Vector3 position = transform.position;
+			position.x = nextX;
+			transform.position = position;
 		}
 		else
 		{

@@ -35,10 +35,10 @@ public class ObjectMover2 : MonoBehaviour
 		}
 		if (transform.position.z > xlimitmin && ldirection == 1)
 		{
-			float nextZ2 = transform.position.z - speedstep * Time.deltaTime;
-			Vector3 position2 = transform.position;
-			position2.z = nextZ2;
-			transform.position = position2;
+			float nextZ = transform.position.z - speedstep * Time.deltaTime;
+			Vector3 position = transform.position;
+			position.z = nextZ;
+			transform.position = position;
 		}
 		else
 		{
