@@ -109,50 +109,50 @@ public class BallChooser : MonoBehaviour
             Material temp_mat = menuobj.renderer.material;
 
             menuobj.renderer.enabled = true;
-            float foco9y9 = 11.5f;
-            Vector3 foco9pos9 = menuobj.transform.position;
-            foco9pos9.z = foco9y9;
-            menuobj.transform.position = foco9pos9;
+            float zval = 11.5f;
+            Vector3 menuPos = menuobj.transform.position;
+            menuPos.z = zval;
+            menuobj.transform.position = menuPos;
 
-            int whatever9x9 = 480;
-            Vector3 veloc9x = menuobj.transform.localScale;
-            veloc9x.x = whatever9x9;
-            menuobj.transform.localScale = veloc9x;
+            int xscale = 480;
+            Vector3 scaleX = menuobj.transform.localScale;
+            scaleX.x = xscale;
+            menuobj.transform.localScale = scaleX;
 
-            int whatever9y9 = 320;
-            Vector3 veloc9y = menuobj.transform.localScale;
-            veloc9y.y = whatever9y9;
-            menuobj.transform.localScale = veloc9y;
+            int yscale = 320;
+            Vector3 scaleY = menuobj.transform.localScale;
+            scaleY.y = yscale;
+            menuobj.transform.localScale = scaleY;
 
-            int whatever9z9 = 320;
-            Vector3 veloc9z = menuobj.transform.localScale;
-            veloc9z.z = whatever9z9;
-            menuobj.transform.localScale = veloc9z;
+            int zscale = 320;
+            Vector3 scaleZ = menuobj.transform.localScale;
+            scaleZ.z = zscale;
+            menuobj.transform.localScale = scaleZ;
 
-            int ass9 = 180;
-            Vector3 rot9 = menuobj.transform.eulerAngles;
-            rot9.y = ass9;
-            menuobj.transform.eulerAngles = rot9;
+            int yrot = 180;
+            Vector3 angles = menuobj.transform.eulerAngles;
+            angles.y = yrot;
+            menuobj.transform.eulerAngles = angles;
 
-            int assX = 0;
+            int xrot = 0;
             Quaternion rotX = menuobj.transform.rotation;
-            rotX.x = assX;
+            rotX.x = xrot;
             menuobj.transform.rotation = rotX;
 
-            float foco9 = 10.25f * -1;
-            Vector3 foco9pos = MainCam.transform.position;
-            foco9pos.z = foco9;
-            MainCam.transform.position = foco9pos;
+            float camZ = 10.25f * -1;
+            Vector3 camPos = MainCam.transform.position;
+            camPos.z = camZ;
+            MainCam.transform.position = camPos;
 
-            float y99 = 0.43f * -1;
-            Vector3 posy99 = BallsPlate.transform.position;
-            posy99.y = y99;
-            BallsPlate.transform.position = posy99;
+            float plateY = 0.43f * -1;
+            Vector3 platePos = BallsPlate.transform.position;
+            platePos.y = plateY;
+            BallsPlate.transform.position = platePos;
 
-            float y9 = 0.3f * -1;
-            Vector3 posy9 = BallsPlate.transform.position;
-            posy9.y = y9;
-            BallsPlate.transform.position = posy9;
+            float raisedPlateY = 0.3f * -1;
+            Vector3 raisedPlatePos = BallsPlate.transform.position;
+            raisedPlatePos.y = raisedPlateY;
+            BallsPlate.transform.position = raisedPlatePos;
 
             whichpic = UnityEngine.Random.Range(1, 4);
             GameController.smartDeviceLoadPic = null;
@@ -162,15 +162,15 @@ public class BallChooser : MonoBehaviour
 		else
 		if (GameController.oniPad){
 
-             float y9 =  smileobj.transform.position.y + 0.275f;
-             Vector3 posy9 = smileobj.transform.position;
-             posy9.y = y9;
-             smileobj.transform.position = posy9;
+             float smileY =  smileobj.transform.position.y + 0.275f;
+             Vector3 smilePos = smileobj.transform.position;
+             smilePos.y = smileY;
+             smileobj.transform.position = smilePos;
 
-             float foco9 = 13.0f * -1;
-             Vector3 foco9pos = MainCam.transform.position;
-             foco9pos.z = foco9;
-             MainCam.transform.position = foco9pos;
+             float camZ = 13.0f * -1;
+             Vector3 camPos = MainCam.transform.position;
+             camPos.z = camZ;
+             MainCam.transform.position = camPos;
 
              ipadbutoff = 22;
              gen4Off = 0;
@@ -186,34 +186,34 @@ public class BallChooser : MonoBehaviour
              Material temp_mat = menuobj.renderer.material;
 
              menuobj.renderer.enabled = true;
-             float foco = 11.5f;
-             Vector3 foco9v = menuobj.transform.position;
-             foco9v.z = foco;
-             menuobj.transform.position = foco9v;
+             float zval = 11.5f;
+             Vector3 menuPos = menuobj.transform.position;
+             menuPos.z = zval;
+             menuobj.transform.position = menuPos;
 
-             int whatever = 480;
-             Vector3 veloc = menuobj.transform.localScale;
-             veloc.x = whatever;
-             menuobj.transform.localScale = veloc;
+             int xscale = 480;
+             Vector3 scaleX = menuobj.transform.localScale;
+             scaleX.x = xscale;
+             menuobj.transform.localScale = scaleX;
 
-             int whatever9 = 360;
-             Vector3 veloc9 = menuobj.transform.localScale;
-             veloc9.y = whatever9;
-             menuobj.transform.localScale = veloc9;
+             int yscale = 360;
+             Vector3 scaleY = menuobj.transform.localScale;
+             scaleY.y = yscale;
+             menuobj.transform.localScale = scaleY;
 
-             int whatever9z = 360;
-             Vector3 veloc9z = menuobj.transform.localScale;
-             veloc9z.z = whatever9z;
-             menuobj.transform.localScale = veloc9z;
+             int zscale = 360;
+             Vector3 scaleZ = menuobj.transform.localScale;
+             scaleZ.z = zscale;
+             menuobj.transform.localScale = scaleZ;
 
-             int ass99 = 180;
-             Vector3 rot99 = menuobj.transform.eulerAngles;
-             rot99.y = ass99;
-             menuobj.transform.eulerAngles = rot99;
+             int yrot = 180;
+             Vector3 angles = menuobj.transform.eulerAngles;
+             angles.y = yrot;
+             menuobj.transform.eulerAngles = angles;
 
-             int assX = 0;
+             int xrot = 0;
              Quaternion rotX = menuobj.transform.rotation;
-             rotX.x = assX;
+             rotX.x = xrot;
              menuobj.transform.rotation = rotX;
 
             whichpic = UnityEngine.Random.Range(1, 4);
@@ -482,8 +482,8 @@ public class BallChooser : MonoBehaviour
 
 	    if (GameController.PhysMat != OldPhysMat){
 
-	        Vector3 ojobject9 = new Vector3();
-	        Quaternion ojrot9 = new Quaternion();
+	        Vector3 spawnPos = new Vector3();
+	        Quaternion spawnRot = new Quaternion();
 	        SphereCollider pinscol = null;
 
 	    if (GameController.PhysMat == 0)
@@ -499,10 +499,10 @@ public class BallChooser : MonoBehaviour
             GameController.BallMass = 20;
             plt.rigidbody.mass = GameController.BallMass;
             plt.collider.material = PM[GameController.PhysMat];
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
             if (plso)
                 plso.transform.renderer.enabled = false;
 	        pls.rigidbody.isKinematic = true;
@@ -521,13 +521,13 @@ public class BallChooser : MonoBehaviour
 	        plt.transform.position = posyp;
             plt.collider.isTrigger = true;
 
-	            float fhigh99 = 8;
-	            Vector3 posyps9 = pls.transform.position;
-	            posyps9.y = fhigh99;
-	            pls.transform.position = posyps9;
+	            float fhighs = 8;
+	            Vector3 posyps = pls.transform.position;
+	            posyps.y = fhighs;
+	            pls.transform.position = posyps;
 
-	            ojobject9 = pls.transform.position;
-	            ojrot9 = pls.transform.rotation;
+	            spawnPos = pls.transform.position;
+	            spawnRot = pls.transform.rotation;
 
 
                 if (plso)
@@ -535,7 +535,7 @@ public class BallChooser : MonoBehaviour
                     Destroy(plso);
                     plso = null;
                 }
-                plso = (GameObject)Instantiate(Resources.Load("balls/ballPin"), ojobject9, ojrot9);
+                plso = (GameObject)Instantiate(Resources.Load("balls/ballPin"), spawnPos, spawnRot);
                 plso.transform.parent = pls.transform;
 
 	                pls.collider.isTrigger = false;
@@ -562,19 +562,19 @@ public class BallChooser : MonoBehaviour
 	        plt.transform.position = posyp;
             plt.collider.isTrigger = true;
 
-	            float fhigh99 = 8;
-	            Vector3 posyps9 = pls.transform.position;
-	            posyps9.y = fhigh99;
-	            pls.transform.position = posyps9;
+	            float fhighs = 8;
+	            Vector3 posyps = pls.transform.position;
+	            posyps.y = fhighs;
+	            pls.transform.position = posyps;
 
-	            ojobject9 = pls.transform.position;
-	            ojrot9 = pls.transform.rotation;
+	            spawnPos = pls.transform.position;
+	            spawnRot = pls.transform.rotation;
                 if (plso)
                 {
                     Destroy(plso);
                     plso = null;
                 }
-                plso = (GameObject)Instantiate(Resources.Load("balls/ballGolf"), ojobject9, ojrot9);
+                plso = (GameObject)Instantiate(Resources.Load("balls/ballGolf"), spawnPos, spawnRot);
                 plso.transform.parent = pls.transform;
 	                pls.collider.isTrigger = false;
 	                pls.rigidbody.isKinematic = false;
@@ -601,19 +601,19 @@ public class BallChooser : MonoBehaviour
 	        plt.transform.position = posyp;
             plt.collider.isTrigger = true;
 
-	            float fhigh99 = 8;
-	            Vector3 posyps9 = pls.transform.position;
-	            posyps9.y = fhigh99;
-	            pls.transform.position = posyps9;
+	            float fhighs = 8;
+	            Vector3 posyps = pls.transform.position;
+	            posyps.y = fhighs;
+	            pls.transform.position = posyps;
 
-	            ojobject9 = pls.transform.position;
-	            ojrot9 = pls.transform.rotation;
+	            spawnPos = pls.transform.position;
+	            spawnRot = pls.transform.rotation;
                 if (plso)
                 {
                     Destroy(plso);
                     plso = null;
                 }
-                plso = (GameObject)Instantiate(Resources.Load("balls/ballTennis"), ojobject9, ojrot9);
+                plso = (GameObject)Instantiate(Resources.Load("balls/ballTennis"), spawnPos, spawnRot);
                 plso.transform.parent = pls.transform;
 	                pls.collider.isTrigger = false;
 
@@ -641,10 +641,10 @@ public class BallChooser : MonoBehaviour
             GameController.BallMass = 20;
             if (plso)
                 plso.transform.renderer.enabled = false;
-		        float fhigh99 = 8;
-		        Vector3 posyps9 = pls.transform.position;
-		        posyps9.y = fhigh99;
-		        pls.transform.position = posyps9;
+		        float fhighs = 8;
+		        Vector3 posyps = pls.transform.position;
+		        posyps.y = fhighs;
+		        pls.transform.position = posyps;
             pls.rigidbody.isKinematic = true;
             pls.collider.isTrigger = true;
             pls.rigidbody.useGravity = false;
@@ -660,18 +660,18 @@ public class BallChooser : MonoBehaviour
 	        posyp.y = fhigh;
 	        plt.transform.position = posyp;
             plt.collider.isTrigger = true;
-	            float fhigh99 = 8;
-	            Vector3 posyps9 = pls.transform.position;
-	            posyps9.y = fhigh99;
-	            pls.transform.position = posyps9;
-	            ojobject9 = pls.transform.position;
-	            ojrot9 = pls.transform.rotation;
+	            float fhighs = 8;
+	            Vector3 posyps = pls.transform.position;
+	            posyps.y = fhighs;
+	            pls.transform.position = posyps;
+	            spawnPos = pls.transform.position;
+	            spawnRot = pls.transform.rotation;
                 if (plso)
                 {
                     Destroy(plso);
                     plso = null;
                 }
-                plso = (GameObject)Instantiate(Resources.Load("balls/ballBasket"), ojobject9, ojrot9);
+                plso = (GameObject)Instantiate(Resources.Load("balls/ballBasket"), spawnPos, spawnRot);
                 plso.transform.parent = pls.transform;
 	                pls.collider.isTrigger = false;
 	                pls.rigidbody.isKinematic = false;
@@ -695,18 +695,18 @@ public class BallChooser : MonoBehaviour
 	        plt.transform.position = posyp;
             plt.collider.isTrigger = true;
 
-	            float fhigh99 = 8;
-	            Vector3 posyps9 = pls.transform.position;
-	            posyps9.y = fhigh99;
-	            pls.transform.position = posyps9;
-	            ojobject9 = pls.transform.position;
-	            ojrot9 = pls.transform.rotation;
+	            float fhighs = 8;
+	            Vector3 posyps = pls.transform.position;
+	            posyps.y = fhighs;
+	            pls.transform.position = posyps;
+	            spawnPos = pls.transform.position;
+	            spawnRot = pls.transform.rotation;
                 if (plso)
                 {
                     Destroy(plso);
                     plso = null;
                 }
-                plso = (GameObject)Instantiate(Resources.Load("balls/ballBeach"), ojobject9, ojrot9);
+                plso = (GameObject)Instantiate(Resources.Load("balls/ballBeach"), spawnPos, spawnRot);
                 plso.transform.parent = pls.transform;
 	                pls.collider.isTrigger = false;
 	                pls.rigidbody.isKinematic = false;
@@ -729,19 +729,19 @@ public class BallChooser : MonoBehaviour
 	        posyp.y = fhigh;
 	        plt.transform.position = posyp;
             plt.collider.isTrigger = true;
-	            float fhigh99 = 8;
-	            Vector3 posyps9 = pls.transform.position;
-	            posyps9.y = fhigh99;
-	            pls.transform.position = posyps9;
-	            ojobject9 = pls.transform.position;
-	            ojrot9 = pls.transform.rotation;
+	            float fhighs = 8;
+	            Vector3 posyps = pls.transform.position;
+	            posyps.y = fhighs;
+	            pls.transform.position = posyps;
+	            spawnPos = pls.transform.position;
+	            spawnRot = pls.transform.rotation;
 
                 if (plso)
                 {
                     Destroy(plso);
                     plso = null;
                 }
-                plso = (GameObject)Instantiate(Resources.Load("balls/ballSoccer"), ojobject9, ojrot9);
+                plso = (GameObject)Instantiate(Resources.Load("balls/ballSoccer"), spawnPos, spawnRot);
                 plso.transform.parent = pls.transform;
                 pls.collider.isTrigger = false;
                 pls.rigidbody.isKinematic = false;
@@ -771,8 +771,8 @@ public class BallChooser : MonoBehaviour
     public void RestoreSelected()
     {
 
-        Vector3 ojobject9 = new Vector3();
-        Quaternion ojrot9 = new Quaternion();
+        Vector3 spawnPos = new Vector3();
+        Quaternion spawnRot = new Quaternion();
 
         SphereCollider pinscol = null;
 
@@ -790,10 +790,10 @@ public class BallChooser : MonoBehaviour
             GameController.BallMass = 20;
             plt.rigidbody.mass = GameController.BallMass;
             plt.collider.material = PM[GameController.PhysMat];
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
             if (plso)
                 plso.transform.renderer.enabled = false;
             pls.rigidbody.isKinematic = true;
@@ -815,13 +815,13 @@ public class BallChooser : MonoBehaviour
             plt.transform.position = posyp;
             plt.collider.isTrigger = true;
 
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
 
-            ojobject9 = pls.transform.position;
-            ojrot9 = pls.transform.rotation;
+            spawnPos = pls.transform.position;
+            spawnRot = pls.transform.rotation;
 
 
             if (plso)
@@ -829,7 +829,7 @@ public class BallChooser : MonoBehaviour
                 Destroy(plso);
                 plso = null;
             }
-            plso = (GameObject)Instantiate(Resources.Load("balls/ballPin"), ojobject9, ojrot9);
+            plso = (GameObject)Instantiate(Resources.Load("balls/ballPin"), spawnPos, spawnRot);
             plso.transform.parent = pls.transform;
 
             pls.collider.isTrigger = false;
@@ -857,19 +857,19 @@ public class BallChooser : MonoBehaviour
             plt.transform.position = posyp;
             plt.collider.isTrigger = true;
 
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
 
-            ojobject9 = pls.transform.position;
-            ojrot9 = pls.transform.rotation;
+            spawnPos = pls.transform.position;
+            spawnRot = pls.transform.rotation;
             if (plso)
             {
                 Destroy(plso);
                 plso = null;
             }
-            plso = (GameObject)Instantiate(Resources.Load("balls/ballGolf"), ojobject9, ojrot9);
+            plso = (GameObject)Instantiate(Resources.Load("balls/ballGolf"), spawnPos, spawnRot);
             plso.transform.parent = pls.transform;
             pls.collider.isTrigger = false;
             pls.rigidbody.isKinematic = false;
@@ -898,19 +898,19 @@ public class BallChooser : MonoBehaviour
             plt.transform.position = posyp;
             plt.collider.isTrigger = true;
 
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
 
-            ojobject9 = pls.transform.position;
-            ojrot9 = pls.transform.rotation;
+            spawnPos = pls.transform.position;
+            spawnRot = pls.transform.rotation;
             if (plso)
             {
                 Destroy(plso);
                 plso = null;
             }
-            plso = (GameObject)Instantiate(Resources.Load("balls/ballTennis"), ojobject9, ojrot9);
+            plso = (GameObject)Instantiate(Resources.Load("balls/ballTennis"), spawnPos, spawnRot);
             plso.transform.parent = pls.transform;
             pls.collider.isTrigger = false;
 
@@ -939,10 +939,10 @@ public class BallChooser : MonoBehaviour
             GameController.BallMass = 20;
             if (plso)
                 plso.transform.renderer.enabled = false;
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
             pls.rigidbody.isKinematic = true;
             pls.collider.isTrigger = true;
             pls.rigidbody.useGravity = false;
@@ -959,18 +959,18 @@ public class BallChooser : MonoBehaviour
             posyp.y = fhigh;
             plt.transform.position = posyp;
             plt.collider.isTrigger = true;
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
-            ojobject9 = pls.transform.position;
-            ojrot9 = pls.transform.rotation;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
+            spawnPos = pls.transform.position;
+            spawnRot = pls.transform.rotation;
             if (plso)
             {
                 Destroy(plso);
                 plso = null;
             }
-            plso = (GameObject)Instantiate(Resources.Load("balls/ballBasket"), ojobject9, ojrot9);
+            plso = (GameObject)Instantiate(Resources.Load("balls/ballBasket"), spawnPos, spawnRot);
             plso.transform.parent = pls.transform;
             pls.collider.isTrigger = false;
             pls.rigidbody.isKinematic = false;
@@ -994,18 +994,18 @@ public class BallChooser : MonoBehaviour
             posyp.y = fhigh;
             plt.transform.position = posyp;
             plt.collider.isTrigger = true;
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
-            ojobject9 = pls.transform.position;
-            ojrot9 = pls.transform.rotation;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
+            spawnPos = pls.transform.position;
+            spawnRot = pls.transform.rotation;
             if (plso)
             {
                 Destroy(plso);
                 plso = null;
             }
-            plso = (GameObject)Instantiate(Resources.Load("balls/ballBeach"), ojobject9, ojrot9);
+            plso = (GameObject)Instantiate(Resources.Load("balls/ballBeach"), spawnPos, spawnRot);
             plso.transform.parent = pls.transform;
             pls.collider.isTrigger = false;
             pls.rigidbody.isKinematic = false;
@@ -1030,19 +1030,19 @@ public class BallChooser : MonoBehaviour
             posyp.y = fhigh;
             plt.transform.position = posyp;
             plt.collider.isTrigger = true;
-            float fhigh99 = 8;
-            Vector3 posyps9 = pls.transform.position;
-            posyps9.y = fhigh99;
-            pls.transform.position = posyps9;
-            ojobject9 = pls.transform.position;
-            ojrot9 = pls.transform.rotation;
+            float fhighs = 8;
+            Vector3 posyps = pls.transform.position;
+            posyps.y = fhighs;
+            pls.transform.position = posyps;
+            spawnPos = pls.transform.position;
+            spawnRot = pls.transform.rotation;
 
             if (plso)
             {
                 Destroy(plso);
                 plso = null;
             }
-            plso = (GameObject)Instantiate(Resources.Load("balls/ballSoccer"), ojobject9, ojrot9);
+            plso = (GameObject)Instantiate(Resources.Load("balls/ballSoccer"), spawnPos, spawnRot);
             plso.transform.parent = pls.transform;
             pls.collider.isTrigger = false;
             pls.rigidbody.isKinematic = false;
