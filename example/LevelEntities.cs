@@ -24,7 +24,7 @@ namespace MadOBall3D.Example
 			GameObject player = LevelPlayer;
 			Respawn start = GameObject.Find("spawnPoint1START").GetComponent<Respawn>();
 
-			// J37 pickups (J52 the 1-second bonus turns with a trail)
+			// pickups (the 1-second bonus turns with a trail)
 			foreach (int amount in new[] { 1, 5 })
 			{
 				Pickup bonus = Make("timebonus" + amount, new Vector3(40f + amount, 0.5f, 40f), typeof(MeshRenderer), typeof(Pickup)).GetComponent<Pickup>();
@@ -36,7 +36,7 @@ namespace MadOBall3D.Example
 			health.pickupType = PickupType.Health;
 			health.amount = 3;
 
-			// J38 checkpoints, J52 their ring
+			// checkpoints, their ring
 			for (int n = 2; n <= 3; n++)
 			{
 				GameObject check = EntitySound(Make("checkpoint" + n, new Vector3(40f, 0f, 40f + 10f * n), typeof(BoxCollider), typeof(ParticleEmitter), typeof(SingleRing), typeof(Respawn)), "checkpointLoop");
@@ -49,39 +49,39 @@ namespace MadOBall3D.Example
 				respawn.SFXVolume = 1f;
 			}
 
-			// J39 dangers (the level's FalloutDeath zone lies under the track)
+			// dangers (the level's FalloutDeath zone lies under the track)
 			foreach (DangerType type in Enum.GetValues(typeof(DangerType)))
 			{
 				EntitySound(Make("danger" + type, new Vector3(50f + 2f * (int)type, 0f, 40f), typeof(DangerTrigger)), "dangerBeep").GetComponent<DangerTrigger>().dangerType = type;
 			}
 
-			// J40 speed pad, J53 whoo area
+			// speed pad, whoo area
 			EntitySound(Make("speedpad", new Vector3(60f, 0f, 40f), typeof(MeshRenderer), typeof(Speedpad)), "speedpad").transform.eulerAngles = new Vector3(0f, 90f, 0f);
 			EntitySound(Make("whooArea", new Vector3(62f, 0f, 40f), typeof(WhooArea)), "whoo");
 
-			// J41 avalanche
+			// avalanche
 			GameObject boulder = EntitySound(Make("boulder", new Vector3(70f, 10f, 40f), typeof(SlavinaObject)), "avalancheRoll");
 			boulder.GetComponent<SlavinaObject>().impactSound = Clip("boulderImpact");
 			boulder.GetComponent<SlavinaObject>().alternateSound = Clip("boulderCrash");
 			EntitySound(Make("avalancheTrigger", new Vector3(70f, 0f, 40f), typeof(SlavinaTrigger)), "avalancheAlarm").GetComponent<SlavinaTrigger>().SlavinaObj = boulder.transform;
 
-			// J42 UFO
+			// UFO
 			GameObject ufo = EntitySound(Make("ufo", new Vector3(75f, 5f, 40f), typeof(SphereCollider), typeof(TrigUfo)), "ufoHum");
 			Make("ufoTrigger", new Vector3(75f, 0f, 40f), typeof(UfoTrigger)).GetComponent<UfoTrigger>().UfoObj = ufo.transform;
 
-			// J43 teleport
+			// teleport
 			GameObject teleport = EntitySound(Make("teleport", new Vector3(80f, 0f, 40f), typeof(BoxCollider), typeof(Teleport)), "teleport");
 			teleport.collider.isTrigger = true;
 			teleport.GetComponent<Teleport>().destination = Make("teleportDestination", new Vector3(80f, 2f, 80f)).transform;
 
-			// J44 rotating grips
+			// rotating grips
 			Make("carousel", new Vector3(85f, 0f, 40f), typeof(BoxCollider), typeof(Carousel));
 			GameObject mill = Make("millRotor", new Vector3(88f, 0f, 40f), typeof(BoxCollider), typeof(MillRotor));
 			Child(mill, "millParticles", typeof(ParticleEmitter));
 			Make("grip", new Vector3(91f, 0f, 40f), typeof(BoxCollider), typeof(effects));
 			Make("wheel", new Vector3(94f, 0f, 40f), typeof(BoxCollider), typeof(wheelRotator));
 
-			// J45 lifts
+			// lifts
 			LiftMover lift = EntitySound(Make("lift", new Vector3(100f, 0f, 40f), typeof(LiftMover)), "liftMotor").GetComponent<LiftMover>();
 			lift.ylimitmax = 0.5f;
 			lift.ClangSfx = Clip("clang");
@@ -97,7 +97,7 @@ namespace MadOBall3D.Example
 			metro.limitmax = 115f;
 			EntitySound(Child(metro.gameObject, "metroBumper", typeof(BoxCollider), typeof(metroSponda)), "metroBump").transform.localPosition = new Vector3(0f, 0.5f, 1.5f);
 
-			// J46 movers and lights, near their upper limits
+			// movers and lights, near their upper limits
 			Make("cloud", new Vector3(23f, 30f, 60f), typeof(CloudMover));
 			Make("objectMover", new Vector3(11f, 5f, 60f), typeof(ObjectMover));
 			Make("objectMover2", new Vector3(60f, 5f, 23f), typeof(ObjectMover2));
@@ -105,11 +105,11 @@ namespace MadOBall3D.Example
 			Make("screenLight", new Vector3(24f, 10f, 60f), typeof(Light), typeof(ScreenLightMover));
 			Make("fireLight", new Vector3(40f, 2f, 60f), typeof(Light), typeof(LightFire)).light.range = 24f;
 
-			// J47 rotators
+			// rotators
 			Make("rotator", new Vector3(45f, 1f, 60f), typeof(ObjectRotator));
 			Make("rotatorSlow", new Vector3(48f, 1f, 60f), typeof(ObjectRotatorSlow));
 
-			// J48 droppable pin and the floor its raycast meets (it falls from where the code that drops it bounces it)
+			// droppable pin and the floor its raycast meets (it falls from where the code that drops it bounces it)
 			GameObject pin = EntitySound(Make("pin", new Vector3(120f, 3f, 40f), typeof(Pincollision), typeof(Rigidbody), typeof(DroppableMover)), "pinHit");
 			pin.rigidbody.isKinematic = true;
 			pin.GetComponent<Pincollision>().sound = Clip("pinHit");
@@ -119,7 +119,7 @@ namespace MadOBall3D.Example
 			dropFloor.layer = DropFloorLayer;
 			dropFloor.GetComponent<BoxCollider>().size = new Vector3(6f, 1f, 6f);
 
-			// J49 police and siren (on its free pula beside the car), hammer, traffic
+			// police and siren (on its free pula beside the car), hammer, traffic
 			Make("police", new Vector3(130f, 0.5f, 40f), typeof(PoliceObject));
 			GameObject pula = Make("pula", new Vector3(132f, 0.5f, 40f), typeof(BoxCollider), typeof(Rigidbody));
 			Make("siren", new Vector3(130f, 5f, 40f), typeof(SirenaRotator)).GetComponent<SirenaRotator>().thePula = pula.transform;
@@ -128,19 +128,19 @@ namespace MadOBall3D.Example
 			GameObject trafficAnim = Make("trafficAnim", new Vector3(150f, 0f, 40f), typeof(Animation), typeof(trafficAnimMan));
 			trafficAnim.animation.clip = new AnimationClip { name = "Take 001", length = 10f };
 
-			// J50 cameras and followers
+			// cameras and followers
 			Make("millCameraZone", new Vector3(88f, 0f, 45f), typeof(MillCameraTrigger)).GetComponent<BoxCollider>().size = new Vector3(10f, 4f, 10f);
 			Make("smoothCamera", new Vector3(0f, 10f, -10f), typeof(SmoothFollow)).GetComponent<SmoothFollow>().target = player.transform;
 			Make("ballLight", typeof(Light), typeof(lightFollow)).GetComponent<lightFollow>().theBall = player.transform;
 
-			// J51 UV animations
+			// UV animations
 			Make("birds", typeof(MeshRenderer), typeof(drunkbirds));
 			Make("textAnim", new Vector3(40f, 3f, 70f), typeof(MeshRenderer), typeof(TextAnim));
 			Make("textureAnim", new Vector3(42f, 3f, 70f), typeof(MeshRenderer), typeof(Texture_animation));
 			Make("levelChoice", new Vector3(44f, 3f, 70f), typeof(MeshRenderer), typeof(LevelChoice));
 			Make("boostBar", new Vector3(46f, 3f, 70f), typeof(MeshRenderer), typeof(boostani));
 
-			// J54 a spawn point's icon
+			// a spawn point's icon
 			Make("spawnPoint", new Vector3(40f, 0f, 30f), typeof(SpawnPoint));
 		}
 
