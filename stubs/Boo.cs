@@ -12,10 +12,6 @@ namespace Boo.Lang.Runtime
 		{
 			return index < 0 ? array.Length + index : index;
 		}
-
-		public static string op_Addition(string lhs, string rhs) => string.Concat(lhs, rhs);
-		public static string op_Addition(string lhs, object rhs) => string.Concat(lhs, rhs);
-		public static string op_Addition(object lhs, string rhs) => string.Concat(lhs, rhs);
 	}
 }
 

@@ -307,7 +307,7 @@ public class RigidController : MonoBehaviour
 			int hundredths = unchecked(targetScore - minutes * 10000 - seconds * 100);
 			this.tracktarget_gui = string.Concat(new object[]
 			{
-				RuntimeServices.op_Addition(minutes, "'"),
+				minutes + "'",
 				seconds,
 				"''.",
 				hundredths
@@ -677,9 +677,9 @@ public class RigidController : MonoBehaviour
 			GameController.ActualWorld = PlayerPrefs.GetInt("IncomingChallengeWorld");
 			GameController.ActualLevel = PlayerPrefs.GetInt("IncomingChallengeLevel");
 			GameController.ChallengeSender = PlayerPrefs.GetString("IncomingChallengeUser");
-			string challengePrefix = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Beat ", GameController.ChallengeSender), " on ");
+			string challengePrefix = "Beat " + GameController.ChallengeSender + " on ";
 			string challengeTrack = GameController.altName[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
-			myString = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(challengePrefix, challengeTrack), " time to beat: "), PlayerPrefs.GetString("IncomingChallengeTime"));
+			myString = challengePrefix + challengeTrack + " time to beat: " + PlayerPrefs.GetString("IncomingChallengeTime");
 			Debug.Log(myString);
 			GameController.myString = myString;
 			if (GameController.oniPad || GameController.fourthGen)
@@ -748,7 +748,7 @@ public class RigidController : MonoBehaviour
 				int hundredths = unchecked(targetScore - minutes * 10000 - seconds * 100);
 				targetText = string.Concat(new object[]
 				{
-					RuntimeServices.op_Addition(minutes, "'"),
+					minutes + "'",
 					seconds,
 					"''.",
 					hundredths
@@ -766,7 +766,7 @@ public class RigidController : MonoBehaviour
 			{
 				GUI.Label(new Rect(125f * this.o_script.multipw, 257f * this.o_script.multiph, 217f * this.o_script.multipw, 53f * this.o_script.multiph), string.Concat(new object[]
 				{
-					RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], " - level "),
+					GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + " - level ",
 					GameController.ActualLevel,
 					": ''",
 					this.trackname_gui,
@@ -775,7 +775,7 @@ public class RigidController : MonoBehaviour
 			}
 			else
 			{
-				GUI.Label(new Rect(125f, 245f, 217f, 33f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], " - "), this.trackname_gui), "WhiteText");
+				GUI.Label(new Rect(125f, 245f, 217f, 33f), GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + " - " + this.trackname_gui, "WhiteText");
 			}
 			if (GUI.Button(new Rect(129f * this.o_script.multipw, 75f * this.o_script.multiph, 217f * this.o_script.multipw, 58f * this.o_script.multiph), "RESTART", this.hudscript.redStyle))
 			{
@@ -936,17 +936,17 @@ public class RigidController : MonoBehaviour
 						int endHundredths = unchecked(endTargetScore - endMinutes * 10000 - endSeconds * 100);
 						string endTargetText = string.Concat(new object[]
 						{
-							RuntimeServices.op_Addition(endMinutes, "'"),
+							endMinutes + "'",
 							endSeconds,
 							"''.",
 							endHundredths
 						});
-						GUI.Label(new Rect(330f, checked((float)(270 - this.gen4Off * 5)), 320f, 30f), RuntimeServices.op_Addition("Target time was: ", endTargetText));
+						GUI.Label(new Rect(330f, checked((float)(270 - this.gen4Off * 5)), 320f, 30f), "Target time was: " + endTargetText);
 					}
 					if (this.GUIEndlevelOK.guiTexture.enabled == visible && !this.isLoading && GameController.OFHasFriends && GUI.Button(new Rect(119f * this.o_script.multipw, 250f * this.o_script.multiph + (float)this.ipadbutoff, 240f * this.o_script.multipw, 44f * this.o_script.multiph), "CHALLENGE FRIEND", this.hudscript.greenBigStyle))
 					{
 						string challengeID = "YOUR_OPENFEINT_CHALLENGE_ID";
-						string challengeText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Finish ", GameController.altName[checked(GameController.ActualLevel - 1)][GameController.ActualWorld]), " in less than "), this.ENDTIME.guiText.text);
+						string challengeText = "Finish " + GameController.altName[checked(GameController.ActualLevel - 1)][GameController.ActualWorld] + " in less than " + this.ENDTIME.guiText.text;
 						PlayerPrefs.SetInt("ChallengeScore", this.subScore);
 						PlayerPrefs.SetString("ChallengeTime", this.ENDTIME.guiText.text);
 						PlayerPrefs.SetString("ChallengeUser", GameController.OFplayername);
@@ -1742,7 +1742,7 @@ public class RigidController : MonoBehaviour
 				}
 				OpenFeint.UnlockAchievement(achievementCode);
 				OpenFeint.SubmitHighScore((long)this.subScore, timeText, leaderboardCode);
-				prefKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], GameController.ActualLevel), "_unlocked");
+				prefKey = GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + GameController.ActualLevel + "_unlocked";
 				PlayerPrefs.SetInt(prefKey, 1);
 				int trackIndex = 0;
 				int unlocked = 0;
@@ -1751,7 +1751,7 @@ public class RigidController : MonoBehaviour
 				trackIndex = 1;
 				while (trackIndex < 9)
 				{
-					prefKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], trackIndex), "_unlocked");
+					prefKey = GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + trackIndex + "_unlocked";
 					unlocked = PlayerPrefs.GetInt(prefKey);
 					if (unlocked == 1)
 					{
@@ -1830,13 +1830,13 @@ public class RigidController : MonoBehaviour
 						"ChallengeLevel",
 						"ChallengeUser"
 					};
-					challengeMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You have beaten ", PlayerPrefs.GetString("IncomingChallengeUser")), " on "), trackName), " with  "), timeText);
+					challengeMessage = "You have beaten " + PlayerPrefs.GetString("IncomingChallengeUser") + " on " + trackName + " with  " + timeText;
 					OpenFeint.SubmitChallengeResult(OpenFeint.eChallengeResult.eChallengeResult_Complete, challengeMessage);
-					OpenFeint.DisplayChallengeCompletedModalWithPlayerPrefs(OpenFeint.eChallengeResult.eChallengeResult_Complete, RuntimeServices.op_Addition(RuntimeServices.op_Addition("You beat ", PlayerPrefs.GetString("IncomingChallengeUser")), " Re-challenge him!"), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Hey ", PlayerPrefs.GetString("IncomingChallengeUser")), ", I made it in: "), timeText), " vs your time: "), PlayerPrefs.GetString("IncomingChallengeTime")), " Beat me if you can!"), GameController.outgoingChallengeKeys);
+					OpenFeint.DisplayChallengeCompletedModalWithPlayerPrefs(OpenFeint.eChallengeResult.eChallengeResult_Complete, "You beat " + PlayerPrefs.GetString("IncomingChallengeUser") + " Re-challenge him!", "Hey " + PlayerPrefs.GetString("IncomingChallengeUser") + ", I made it in: " + timeText + " vs your time: " + PlayerPrefs.GetString("IncomingChallengeTime") + " Beat me if you can!", GameController.outgoingChallengeKeys);
 				}
 				else
 				{
-					OpenFeint.SubmitChallengeResult(OpenFeint.eChallengeResult.eChallengeResult_Declined, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("You lost on ", trackName), " with  "), timeText));
+					OpenFeint.SubmitChallengeResult(OpenFeint.eChallengeResult.eChallengeResult_Declined, "You lost on " + trackName + " with  " + timeText);
 				}
 				GameController.challengeLaunched = false;
 				GameController.ChallengeActive = false;
@@ -1845,8 +1845,8 @@ public class RigidController : MonoBehaviour
 				string boardID = GameController.OFLBcode[checked(GameController.ActualLevel - 1)][GameController.ActualWorld];
 				OpenFeint.GetHighScoreForLeaderboardID(boardID, 1, false);
 			}
-			scoreKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], GameController.ActualLevel), "_score");
-			prefKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], GameController.ActualLevel), "_time");
+			scoreKey = GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + GameController.ActualLevel + "_score";
+			prefKey = GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + GameController.ActualLevel + "_time";
 			storedScore = PlayerPrefs.GetInt(scoreKey);
 			if (RigidController.isDrunk > 0 && RigidController.isDrunk < 502)
 			{
@@ -2009,7 +2009,7 @@ public class RigidController : MonoBehaviour
 		string localBest = null;
 		if (GameController.ActualWorld < 5 && !GameController.OFLoggedIn)
 		{
-			timeKey = RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], GameController.ActualLevel), "_time");
+			timeKey = GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + GameController.ActualLevel + "_time";
 			localBest = PlayerPrefs.GetString(timeKey);
 			if (localBest == string.Empty)
 			{
@@ -2019,7 +2019,7 @@ public class RigidController : MonoBehaviour
 		if (this.animtimer >= checked(27 * this.constantFixedTime))
 		{
 			Rect screenRect = new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph);
-			GUI.Label(screenRect, RuntimeServices.op_Addition(RuntimeServices.op_Addition(GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)], " - "), this.trackname_gui));
+			GUI.Label(screenRect, GameController.WorldStrings[RuntimeServices.NormalizeArrayIndex(GameController.WorldStrings, GameController.ActualWorld)] + " - " + this.trackname_gui);
 		}
 		string rankSuffix = null;
 		if (GameController.ActualWorld < 5)
@@ -2028,11 +2028,11 @@ public class RigidController : MonoBehaviour
 			{
 				if (this.animtimer >= 22 * this.constantFixedTime && this.animtimer < 27 * this.constantFixedTime)
 				{
-					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition(PlayerPrefs.GetString("IncomingChallengeUser"), " challenged you"));
+					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), PlayerPrefs.GetString("IncomingChallengeUser") + " challenged you");
 				}
 				if (this.animtimer >= 8 * this.constantFixedTime && this.animtimer < 22 * this.constantFixedTime)
 				{
-					GUI.Label(new Rect(0f * this.o_script.multipw, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition("Time to beat:", PlayerPrefs.GetString("IncomingChallengeTime")));
+					GUI.Label(new Rect(0f * this.o_script.multipw, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), "Time to beat:" + PlayerPrefs.GetString("IncomingChallengeTime"));
 				}
 			}
 			else if (GameController.OFLoggedIn)
@@ -2090,26 +2090,26 @@ public class RigidController : MonoBehaviour
 				}
 				if (this.animtimer >= 22 * this.constantFixedTime && this.animtimer < 27 * this.constantFixedTime)
 				{
-					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Your Rank: ", GameController.PlayerRank), rankSuffix));
+					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), "Your Rank: " + GameController.PlayerRank + rankSuffix);
 				}
 				if (this.animtimer >= 16 * this.constantFixedTime && this.animtimer < 22 * this.constantFixedTime)
 				{
-					GUI.Label(new Rect(0f * this.o_script.multipw, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition("Your Record: ", GameController.PlayerScore));
+					GUI.Label(new Rect(0f * this.o_script.multipw, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), "Your Record: " + GameController.PlayerScore);
 				}
 				if (this.animtimer >= 8 * this.constantFixedTime && this.animtimer < 16 * this.constantFixedTime)
 				{
-					GUI.Label(new Rect(0f * this.o_script.multipw, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition("World Record: ", GameController.firstOnActualTrackScore));
+					GUI.Label(new Rect(0f * this.o_script.multipw, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), "World Record: " + GameController.firstOnActualTrackScore);
 				}
 			}
 			else
 			{
 				if (this.animtimer >= 22 * this.constantFixedTime && this.animtimer < 27 * this.constantFixedTime)
 				{
-					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition("Target Time: ", this.tracktarget_gui));
+					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), "Target Time: " + this.tracktarget_gui);
 				}
 				if (this.animtimer >= 8 * this.constantFixedTime && this.animtimer < 22 * this.constantFixedTime)
 				{
-					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition("Local Best: ", localBest));
+					GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), "Local Best: " + localBest);
 				}
 			}
 		}
@@ -2121,7 +2121,7 @@ public class RigidController : MonoBehaviour
 			}
 			if (this.animtimer >= 8 * this.constantFixedTime && this.animtimer < 16 * this.constantFixedTime)
 			{
-				GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), RuntimeServices.op_Addition("Get Ready !", this.tracktarget_gui));
+				GUI.Label(new Rect(0f, 15f * this.o_script.multiph, 360f * this.o_script.multipw, 40f * this.o_script.multiph), "Get Ready !" + this.tracktarget_gui);
 			}
 		}
 	}
