@@ -80,7 +80,7 @@ public class BallChooser : MonoBehaviour
         playermetal = GameObject.Find("Grey_color");
         playerblue = GameObject.Find("blue_glow");
 
-        GameObject Player_childtest9 = GameObject.Find("Pivot_scia");
+        GameObject trailPivot = GameObject.Find("Pivot_scia");
         BallsPlate = GameObject.Find("aPlate");
         BallsCylinder = GameObject.Find("aCylinder");
         roundedPlate = GameObject.Find("rounded");
